@@ -1,0 +1,85 @@
+namespace DraroFen
+{
+    using DevExpress.XtraEditors;
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.IO.Ports;
+    using System.Net.Http;
+    using System.Text;
+    using System.Windows.Forms;
+    using DraroFen.Bean;
+    using Newtonsoft.Json;
+    using HidLibrary;
+    using System.Linq;
+    using System.Drawing.Imaging;
+
+    public partial class FrmFirmwareUpdate : Form
+    {
+        private void backgroundWorker_do_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                string str = "http://firmware.vendor.example/app/v1/device/firmware/getDevice/history?model=" + xinghao;
+                dynamic mMap = new { };
+                string input = "";
+                Dictionary<string, string> requstHeader = new Dictionary<string, string>
+                {
+                    {
+                        "Auth-Token",
+                        "YOUR-AUTH-TOKEN"
+                    }
+                };
+                string json = GetResult(str, Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mMap)), "Get", requstHeader);
+                object obj3 = null;
+                obj3 = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
+                dynamic serverJson = ParseJson(json);
+                List<DownFile> list = new List<DownFile>();
+                if (serverJson != null && serverJson.code == "200")
+                {
+                    list.Clear();
+                    foreach (dynamic item in serverJson.result)
+                    {
+                        DownFile file = new DownFile();
+                        string _value = "";
+                        int i = 0;
+                        while (i < item.versionCode.ToString().Length)
+                        {
+                            _value += "." + item.versionCode.ToString().Substring(i, 1);
+                            i++;
+                        }
+                        _value = ("V" + _value).Replace("V.", "V");
+                        file.FileName = item.versionNote + _value;
+                        file.DownFileURL = item.upgradeUrl;
+                        file.Version = item.versionCode;
+                        file.CreateDate = item.createTime;
+                        list.Add(file);
+                        input += ";" + item.versionNote + " " + _value;
+                    }
+                }
+                List<DownFile> list2 = list.Where(f => f.Version == RJBanBen.Replace("V", "").Replace(".", "")).ToList();
+                string s = "";
+                foreach (DownFile file2 in list2)
+                {
+                    s = Convert.ToDateTime(file2.CreateDate).ToString("yyyy-MM-dd");
+                }
+                string str4 = sbtn_cmb_v1.Text;
+                saveVersionInfo(str4, input, ValueTuple.Create<string, string>("", ""), ((sb_s == "PROBOX") || (sb_s == "Pro Link")) ? ValueTuple.Create<string, string, string>("Pro Link", "Pro Link", "编程盒") : ValueTuple.Create<string, string, string>("ESC", "ESC", "车类电调"), ValueTuple.Create<string, bool>(YJBanBen, false), RJBanBen, s);
+                showParameter();
+                p_group.Focus();
+                sbtn_cmb_v1.Enabled = true;
+                sbtn_update.Enabled = true;
+                sbtn_down.Enabled = true;
+                sbtn_cancel.Enabled = true;
+                sbtn__close.Enabled = true;
+                lb_upInfo2.Visible = false;
+                lb_upInfo2.Text = "";
+                p_progressBar.Visible = false;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+    }
+}
