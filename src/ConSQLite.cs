@@ -12,7 +12,7 @@ namespace DraroFen
     class ConSQLite
     {
         private SQLiteConnection con = new SQLiteConnection(SQLiteD);
-        private static string SQLiteD = "Data Source =" + Application.StartupPath + "\\AppData\\config.db;Pooling=true;FailIfMissing=false;";
+        private static string SQLiteD = "Data Source =" + System.IO.Path.Combine(Application.StartupPath, "AppData", "config.db") + ";Pooling=true;FailIfMissing=false;";
         public static string proType = "自研";
         public static DataTable oneTable(string sql)
         {

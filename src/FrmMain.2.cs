@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using DevExpress.XtraTab;
 using System;
 using System.Data;
 using System.Drawing;

@@ -563,6 +563,84 @@ namespace DraroFen
             }
         }
 
+        /// <summary>
+        /// 语言切换后设置主界面文本
+        /// </summary>
+        private void language_Selected()
+        {
+            try
+            {
+                string[] modeNames = { "Mode 1", "Mode 2", "Mode 3" };
+                string[] modeNames_c = { "模式1", "模式2", "模式3" };
+                for (int i = 0; i < tb_modelitems.Count; i++)
+                {
+                    if (tb_modelitems[i].t1 == "" && tb_modelitems[i].t2 == "" && tb_modelitems[i].t3 == "")
+                    {
+                        tb_modelitems[i] = (modeNames[i], modeNames[i], modeNames_c[i]);
+                    }
+                }
+                bool linked = sbtn_link.Text == "断开" || sbtn_link.Text == "Close" || sbtn_link.Text == "Fermer";
+                int sb_index = sb_items.FindIndex(item => item.Item2 == sbtn_cmb_sb.Tag.ToString().Trim());
+                int tb_index = tb_items.FindIndex(item => item.t1 == sbtn_cmb_tb.Text || item.t2 == sbtn_cmb_tb.Text || item.t3 == sbtn_cmb_tb.Text);
+                int model_index = Convert.ToInt32(sbtn_cmb_model.Tag ?? -1);
+                if (language.Contains("中文"))
+                {
+                    sbtn_menu1.Text = "首页";
+                    sbtn_menu2.Text = "一般设置";
+                    sbtn_menu3.Text = "油门控制";
+                    sbtn_menu4.Text = "刹车控制";
+                    sbtn_menu5.Text = "进角";
+                    sbtn_menu6.Text = "数据记录";
+                    sbtn_menu7.Text = "固件更新";
+                    sbtn_save.Text = "保存";
+                    sbtn_reset.Text = "重置";
+                    sbtn_link.Text = linked ? "断开" : "连接";
+                    sbtn_cmb_model.Text = model_index >= 0 ? tb_modelitems[model_index].t3 : "模式选择";
+                    sbtn_cmb_sb.Text = sb_items[sb_index != -1 ? sb_index : 0].Item3;
+                    sbtn_cmb_tb.Text = tb_items[tb_index != -1 ? tb_index : 0].t3;
+                    linkLabel1.Text = "官方网站";
+                }
+                else if (language == "Français")
+                {
+                    sbtn_menu1.Text = "Accueil";
+                    sbtn_menu2.Text = "Réglages généraux";
+                    sbtn_menu3.Text = "Contrôle des gaz";
+                    sbtn_menu4.Text = "Contrôle du frein";
+                    sbtn_menu5.Text = "Angle d'avance";
+                    sbtn_menu6.Text = "Enregistrement";
+                    sbtn_menu7.Text = "Mise à jour firmware";
+                    sbtn_save.Text = "Enregistrer";
+                    sbtn_reset.Text = "Réinitialiser";
+                    sbtn_link.Text = linked ? "Fermer" : "Ouvrir";
+                    sbtn_cmb_model.Text = model_index >= 0 ? tb_modelitems[model_index].t1 : "Mode Selection";
+                    sbtn_cmb_sb.Text = sb_items[sb_index != -1 ? sb_index : 0].Item1;
+                    sbtn_cmb_tb.Text = tb_items[tb_index != -1 ? tb_index : 0].t1;
+                    linkLabel1.Text = "Site officiel";
+                }
+                else
+                {
+                    sbtn_menu1.Text = "Home";
+                    sbtn_menu2.Text = "General Settings";
+                    sbtn_menu3.Text = "Throttle Control";
+                    sbtn_menu4.Text = "Brake Control";
+                    sbtn_menu5.Text = "Timing Angle";
+                    sbtn_menu6.Text = "Data Record";
+                    sbtn_menu7.Text = "Firmware Update";
+                    sbtn_save.Text = "Save";
+                    sbtn_reset.Text = "Reset";
+                    sbtn_link.Text = linked ? "Close" : "Open";
+                    sbtn_cmb_model.Text = model_index >= 0 ? tb_modelitems[model_index].t2 : "Mode Selection";
+                    sbtn_cmb_sb.Text = sb_items[sb_index != -1 ? sb_index : 0].Item2;
+                    sbtn_cmb_tb.Text = tb_items[tb_index != -1 ? tb_index : 0].t2;
+                    linkLabel1.Text = "Official website";
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
         #endregion
     }
 }

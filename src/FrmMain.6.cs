@@ -545,6 +545,31 @@ namespace DraroFen
             }
         }
 
+        private void backgroundWorker2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                OenClick();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 校验和：除最后一个字节外所有字节之和的低字节
+        /// </summary>
+        private static byte CalculateChecksum(byte[] data)
+        {
+            int sum = 0;
+            for (int i = 0; i < data.Length - 1; i++)
+            {
+                sum += data[i];
+            }
+            return (byte)(sum & 0xFF);
+        }
+
         private void InitializeFormSettings()
         {
             ClientSize = _designSize;

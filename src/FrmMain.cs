@@ -1,5 +1,3 @@
-using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using HidLibrary;
