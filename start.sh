@@ -11,4 +11,4 @@ sed -i "s#key=\"FirmwareServer\" value=\"[^\"]*\"#key=\"FirmwareServer\" value=\
 mono stubs/FirmwareServer/bin/Debug/net48/FirmwareServer.exe "${1:-stubs/FirmwareServer/sample}" "$port" &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
-xvfb-run -n 99 -s "-screen 0 1600x1000x24" mono "$bin/DraroFen.exe"
+xvfb-run -n 99 -s "-ac -screen 0 1600x1000x24" mono "$bin/DraroFen.exe"
