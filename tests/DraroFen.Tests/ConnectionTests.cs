@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using TALRORELLink;
 using Xunit;
+using static DraroFen.Tests.Kit;
 
 namespace DraroFen.Tests
 {
@@ -17,9 +18,6 @@ namespace DraroFen.Tests
     {
         private static readonly string PlugFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hid-standin.txt");
 
-        private static T Field<T>(FrmMain main, string name) => (T)typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-        private static void SetField(FrmMain main, string name, object value) => typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, value);
-        private static void Call(FrmMain main, string name, params object[] args) => typeof(FrmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args);
         private static List<(string t1, string t2, string t3, int n, string path)> Items(FrmMain main) => Field<List<(string t1, string t2, string t3, int n, string path)>>(main, "sb_items");
 
         // FrmMain as its Load leaves it, with device ("ESC" or "Pro Link") chosen, plugged as plug says.
@@ -34,7 +32,7 @@ namespace DraroFen.Tests
         }
 
         // Runs act, noting and closing each message box it shows.
-        private static List<string> Said(Action act)
+        internal static List<string> Said(Action act)
         {
             var said = new List<string>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
@@ -108,7 +106,7 @@ namespace DraroFen.Tests
                 Call(main, "OenClick");
                 Assert.Equal("Ouvrir", Field<Control>(main, "sbtn_link").Text);
                 Assert.Equal("", Field<string>(main, "xinghao"));
-                Assert.Equal(0, Items(main)[1].n);
+                Assert.Equal(0, Items(main)[0].n);
             }
             finally { File.Delete(PlugFile); }
         }
@@ -127,6 +125,17 @@ namespace DraroFen.Tests
                 Assert.Equal("Ouvrir", Field<Control>(main, "sbtn_link").Text);
             }
             finally { File.Delete(PlugFile); }
+        }
+
+        [Fact]
+        public void MouseStillForFiveMinutesWhileConnectedRemindsToDisconnectTheBattery()
+        {
+            var main = Main("ESC", "ESC");
+            Field<Control>(main, "sbtn_link").Text = "Fermer";
+            main.mousePoint = Control.MousePosition;
+            main.Timecycle = 300000 / Field<System.Windows.Forms.Timer>(main, "checkMouseTimer").Interval;
+            Assert.Equal(new[] { "S'il vous plaît déconnecter la batterie ou éteindre l'ESC !" }, Said(() => Call(main, "checkMouseTimer_Tick", null, EventArgs.Empty)));
+            File.Delete(PlugFile);
         }
     }
 }
