@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build DraroFen.sln -nologo -v q
 out=tests/DraroFen.Tests/bin/Debug/net48
-xvfb-run -a -s "-screen 0 1600x1000x24" mono "$out/xunit.console.exe" "$out/DraroFen.Tests.dll" -noshadow -noappdomain -parallel none
+xvfb-run -a -s "-screen 0 1600x1000x24" mono "$out/xunit.console.exe" "$out/DraroFen.Tests.dll" -noshadow -parallel none

@@ -5,10 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using HidLibrary;
-using EasyTouchManager.Common;
 using System.Text;
 using Aspose.Cells;
-using Keyborad3.Common;
 using Newtonsoft.Json.Linq;
 
 namespace DraroFen

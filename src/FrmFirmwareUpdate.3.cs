@@ -8,7 +8,6 @@ namespace DraroFen
     using System.Net.Http;
     using System.Text;
     using System.Windows.Forms;
-    using DraroFen.Bean;
     using Newtonsoft.Json;
     using HidLibrary;
     using System.Linq;
@@ -20,7 +19,7 @@ namespace DraroFen
         {
             try
             {
-                string str = "http://firmware.vendor.example/app/v1/device/firmware/getDevice/history?model=" + xinghao;
+                string str = System.Configuration.ConfigurationManager.AppSettings["FirmwareServer"] + "/app/v1/device/firmware/getDevice/history?model=" + xinghao;
                 dynamic mMap = new { };
                 string input = "";
                 Dictionary<string, string> requstHeader = new Dictionary<string, string>

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing.Helpers;
 using DevExpress.XtraEditors;
 using HidLibrary;
 using Newtonsoft.Json;
@@ -88,9 +87,59 @@ namespace DraroFen
             return null;
         }
 
-        public static object ParseJson(string json)
+        public static dynamic ParseJson(string json)
         {
             return JsonConvert.DeserializeObject<object>(json);
+        }
+
+        /// <summary>
+        /// 校验和：除最后一个字节外所有字节之和的低字节
+        /// </summary>
+        private static byte CalculateChecksum(byte[] data)
+        {
+            int sum = 0;
+            for (int i = 0; i < data.Length - 1; i++)
+            {
+                sum += data[i];
+            }
+            return (byte)(sum & 0xFF);
+        }
+
+        /// <summary>
+        /// 按包长拆分数据（最后一包为剩余字节）
+        /// </summary>
+        private List<byte[]> SplitArray(byte[] bytes, int size)
+        {
+            try
+            {
+                List<byte[]> list = new List<byte[]>();
+                for (int i = 0; i < bytes.Length; i += size)
+                {
+                    byte[] packet = new byte[Math.Min(size, bytes.Length - i)];
+                    Array.Copy(bytes, i, packet, 0, packet.Length);
+                    list.Add(packet);
+                }
+                return list;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 读取固件文件
+        /// </summary>
+        private byte[] ReadBinFile(string path)
+        {
+            try
+            {
+                return File.ReadAllBytes(path);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
         }
 
     }

@@ -20,7 +20,7 @@ namespace DraroFen
             try
             {
 
-                var url = "https://firmware.example/app/v1/device/firmware/getDevice/history?model=" + xinghao;
+                var url = System.Configuration.ConfigurationManager.AppSettings["FirmwareServer"] + "/app/v1/device/firmware/getDevice/history?model=" + xinghao;
                 dynamic param = new
                 { 
                 model = xinghao,
@@ -97,6 +97,32 @@ namespace DraroFen
 
 
 
+        }
+
+        private void backgroundWorker_load_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            try
+            {//加载线程不报告进度
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        private void backgroundWorker_load_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error != null)
+                {//固件服务器不可用：页面保持打开，不显示可用版本
+                    return;
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
         }
 
     }

@@ -81,7 +81,7 @@ namespace DraroFen
                                             txt += $"\n固件版本:{ConSQLite.changeVersion(RJBanBen)}";
                                             txt += $"\n\n*********【设定信息】*********";
                                             txt += $"\n【Mode】：{sbtn_cmb_model.Text}";
-                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_c,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section!='固件升级' order by section_index,code;");
+                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_c,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section_e!='Firmware Update' order by section_index,code;");
                                             for (int ww = 0; ww < dtd.Rows.Count; ww++)
                                             {
                                                 txt += $"\n{(ww + 1).ToString()}.【{dtd.Rows[ww]["items_c"].ToString()}】";
@@ -113,7 +113,7 @@ namespace DraroFen
                                             txt += $"\nVersion du firmware:{ConSQLite.changeVersion(RJBanBen)}";
                                             txt += $"\n\n*********【Informations sur la configuration】*********";
                                             txt += $"\n【Mode】：{sbtn_cmb_model.Text}";
-                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_c,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section!='固件升级' order by section_index,code;");
+                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_c,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section_e!='Firmware Update' order by section_index,code;");
                                             for (int ww = 0; ww < dtd.Rows.Count; ww++)
                                             {
                                                 txt += $"\n{(ww + 1).ToString()}.【{dtd.Rows[ww]["items"].ToString()}】";
@@ -145,7 +145,7 @@ namespace DraroFen
                                             txt += $"\nFirmware Version:{ConSQLite.changeVersion(RJBanBen)}";
                                             txt += $"\n\n*********【Configuration Information】*********";
                                             txt += $"\n【Mode】：{sbtn_cmb_model.Text}";
-                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section!='固件升级' order by section_index,code;");
+                                            var dtd = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[sb_index].Item2.Replace("'", "''")}' and xinghao='{sb_items[sb_index].Item5.Replace("'", "''")}' and section_e!='Firmware Update' order by section_index,code;");
                                             for (int sw = 0; sw < dtd.Rows.Count; sw++)
                                             {
                                                 txt += $"\n{(sw + 1).ToString()}.【{dtd.Rows[sw]["items_e"].ToString()}】";

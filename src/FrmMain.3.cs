@@ -12,7 +12,7 @@ namespace DraroFen {
 
         private void CreateFormImage(string filePath, ImageFormat format, string EName, string xinghao)
         {
-            var table = ConSQLite.oneTable("SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='" + EName?.Replace("'", "''") + "' and xinghao='" + xinghao?.Replace("'", "''") + "' and section!='固件升级' order by section_index,code;");
+            var table = ConSQLite.oneTable("SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='" + EName?.Replace("'", "''") + "' and xinghao='" + xinghao?.Replace("'", "''") + "' and section_e!='Firmware Update' order by section_index,code;");
             var datas = table
                 .AsEnumerable().Where(r => r.Field<string>("section") != "滑轨L" && r.Field<string>("section") != "滑轨R" && r.Field<string>("section") != "滑轨C").ToArray();
             var datas2 = table

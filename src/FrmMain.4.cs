@@ -211,7 +211,7 @@ namespace DraroFen
             {
                 if (sb_items[index].Item4 == 1)
                 {
-                    var dt = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[index].Item2}' and xinghao='{sb_items[index].Item5}' and section!='固件升级' order by section_index,code;");
+                    var dt = ConSQLite.oneTable($"SELECT id,shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType 调参方式,stepping 步进,decimal 小数位数,editTime 编辑时间,V_D 默认值,V_R 设置值,V_L 缓存值,UP_T 设置时间,V_T FROM sysConfig where shebei='{sb_items[index].Item2}' and xinghao='{sb_items[index].Item5}' and section_e!='Firmware Update' order by section_index,code;");
                     int totalCount = dt.AsEnumerable().Where(a => a["缓存值"].ToString() != a["设置值"].ToString()).ToArray().Length;
                     if (totalCount > 0)
                     {
