@@ -60,7 +60,7 @@ namespace DraroFen.Tests
                 Assert.Empty(Said(() => Call(main, "OenClick")));
                 var worker = Field<BackgroundWorker>(main, "backgroundWorker1");
                 var end = DateTime.Now.AddSeconds(20);
-                while (worker.IsBusy && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+                while (worker.IsBusy && DateTime.Now < end) Pump(10);
                 Assert.False(worker.IsBusy);
                 Assert.Equal("Fermer", Field<Control>(main, "sbtn_link").Text);
                 Assert.True(Field<Control>(main, "sbtn_link").Enabled);

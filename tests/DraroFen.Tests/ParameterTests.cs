@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using HidLibrary;
 using TALRORELLink;
 using Xunit;
+using static DraroFen.Tests.Kit;
 
 namespace DraroFen.Tests
 {
@@ -66,11 +67,6 @@ namespace DraroFen.Tests
             }
         }
 
-        private static IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        }
-
         private static Type ConSQLite => typeof(FrmMain).Assembly.GetType("DraroFen.ConSQLite");
 
         private static DataTable Sql(string sql)
@@ -118,24 +114,13 @@ namespace DraroFen.Tests
             Frame(0x30, code, (byte)(value >> 8), (byte)value);
         }
 
-        private static T Field<T>(object o, string name)
-        {
-            return (T)typeof(FrmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static void Call(FrmMain main, string method, params object[] args)
-        {
-            typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, args);
-        }
-
         // FrmMain as OenClick leaves it once the ESC is paired: device ESC connected with the model.
         private static FrmMain Connected(int connected = 1)
         {
             var main = new FrmMain();
             IntPtr handle = main.Handle;
-            typeof(FrmMain).GetField("sb_items", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main,
-                new List<(string t1, string t2, string t3, int n, string path)> { ("Pro Link", "Pro Link", "编程盒", 0, ""), ("ESC", "ESC", "车类电调", connected, Model) });
-            typeof(FrmMain).GetField("xinghao", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, Model);
+            SetField(main, "sb_items", new List<(string t1, string t2, string t3, int n, string path)> { ("Pro Link", "Pro Link", "编程盒", 0, ""), ("ESC", "ESC", "车类电调", connected, Model) });
+            SetField(main, "xinghao", Model);
             Field<SimpleButton>(main, "sbtn_cmb_sb").Tag = "ESC";
             return main;
         }
@@ -167,6 +152,36 @@ namespace DraroFen.Tests
                 Call(main, "backgroundWorker1_DoWork", null, null);
                 Assert.Equal("0", Value(1));
                 Assert.False(Field<SimpleButton>(main, "sbtn_link").Enabled);
+            }
+        }
+
+        // Picks mode `index` in the mode drop-down and waits for the reconnect and the read.
+        private static void PickMode(FrmMain main, int index)
+        {
+            Call(main, "sbtn_tb_modelitem_Click", new SimpleButton { Text = "Mode " + (index + 1), Tag = index }, EventArgs.Empty);
+            var end = DateTime.Now.AddSeconds(20);
+            do
+            {
+                Pump(10);
+            } while ((Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker2").IsBusy || Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy || !Field<SimpleButton>(main, "sbtn_link").Enabled) && DateTime.Now < end);
+        }
+
+        [Fact]
+        public void PickingAModeSwitchesTheEscAndRereadsThatModesValues()
+        {
+            OnDevice(1, 2);
+            using (var main = Connected())
+            {
+                try
+                {
+                    PickMode(main, 1);
+                    Assert.Equal(("0", "Mode 2", "Fermer"), (Value(1, "V_R"), Field<SimpleButton>(main, "sbtn_cmb_model").Text, Field<SimpleButton>(main, "sbtn_link").Text));
+                }
+                finally
+                {
+                    PickMode(main, 0);
+                }
+                Assert.Equal("2", Value(1, "V_R"));
             }
         }
 
@@ -258,7 +273,7 @@ namespace DraroFen.Tests
                 Assert.Contains("V1.2.5", texts);
                 Assert.Contains("Tension batterie min (V)", texts);
                 Assert.Contains("12.6", texts);
-                Assert.Empty(All(page).Where(c => c is TrackBar || c is SimpleButton));
+                Assert.DoesNotContain(All(page), c => c is TrackBar || c is SimpleButton);
             }
         }
 
