@@ -183,7 +183,11 @@ namespace DevExpress.XtraEditors
             set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
         }
 
-        public LabelControl() { AutoSize = true; }
+        public LabelControl()
+        {
+            AutoSize = true;
+            BackColor = Color.Transparent;
+        }
 
         protected override void OnCreateControl()
         {
