@@ -48,23 +48,19 @@ namespace DraroFen
                 }
             }
         }
-        private static bool exeBoolean(string sql, params SQLiteParameter[] parameters)
+        private static bool exeBoolean(SQLiteTransaction tran, string sql, params SQLiteParameter[] parameters)
         {
-            using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, tran.Connection, tran))
             {
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, con))
+                try
                 {
-                    try
-                    {
-                        cmd.Parameters.AddRange(parameters);
-                        con.Open();
-                        cmd.ExecuteNonQuery();
-                        return true;
-                    }
-                    catch (Exception)
-                    {
-                        return false;
-                    }
+                    cmd.Parameters.AddRange(parameters);
+                    cmd.ExecuteNonQuery();
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
                 }
             }
         }
@@ -223,7 +219,10 @@ namespace DraroFen
                     {
                         string xinghao_g = row["xinghao"] as string ?? "";
                         string shebei_g = row["shebei"] as string ?? "";
-                        hashSList.Add((xinghao_g, shebei_g));
+                        if (xinghao_g != "")
+                        {
+                            hashSList.Add((xinghao_g, shebei_g));
+                        }
                     }
 
                     var list = hashSList.ToArray();
@@ -253,35 +252,50 @@ namespace DraroFen
                     DataTable dtC = query.CopyToDataTable();
 
                     #region 导入
-                    //先删除型号相关数据
-                    exeBoolean("delete from sysConfig where  xinghao=@xinghao;",
-                        new SQLiteParameter("@xinghao", dtC.Rows[0]["xinghao"].ToString().Trim()));
                     int z = 0;
-                    for (int i = 0; i < dtC.Rows.Count; i++)
+                    using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
                     {
-                        string strSql = "insert into sysConfig(shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType,stepping,decimal,editTime,V_D,V_R,V_L,UP_T,V_T)" +
-                           "values(@shebei,@type,@xinghao,@section,@section_e,@items,@items_e,@values,@values_e,@values_i,@inType,@stepping,@decimal,@editTime,@V_D,@V_R,@V_L,@UP_T,'0')";
-                        if (exeBoolean(strSql,
-                            new SQLiteParameter("@shebei", dtC.Rows[i]["shebei"].ToString().Trim()),
-                            new SQLiteParameter("@type", dtC.Rows[i]["type"].ToString().Trim()),
-                            new SQLiteParameter("@xinghao", dtC.Rows[i]["xinghao"].ToString().Trim()),
-                            new SQLiteParameter("@section", dtC.Rows[i]["section"].ToString().Trim()),
-                            new SQLiteParameter("@section_e", dtC.Rows[i]["section_e"].ToString().Trim()),
-                            new SQLiteParameter("@items", dtC.Rows[i]["items"].ToString().Trim()),
-                            new SQLiteParameter("@items_e", dtC.Rows[i]["items_e"].ToString().Trim()),
-                            new SQLiteParameter("@values", dtC.Rows[i]["values"].ToString().Trim()),
-                            new SQLiteParameter("@values_e", dtC.Rows[i]["values_e"].ToString().Trim()),
-                            new SQLiteParameter("@values_i", dtC.Rows[i]["values_i"].ToString().Trim()),
-                            new SQLiteParameter("@inType", dtC.Rows[i]["inType"].ToString().Trim()),
-                            new SQLiteParameter("@stepping", dtC.Rows[i]["stepping"].ToString().Trim()),
-                            new SQLiteParameter("@decimal", dtC.Rows[i]["decimal"].ToString().Trim()),
-                            new SQLiteParameter("@editTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
-                            new SQLiteParameter("@V_D", dtC.Rows[i]["V_D"].ToString().Trim()),
-                            new SQLiteParameter("@V_R", dtC.Rows[i]["V_R"].ToString().Trim()),
-                            new SQLiteParameter("@V_L", dtC.Rows[i]["V_L"].ToString().Trim()),
-                            new SQLiteParameter("@UP_T", dtC.Rows[i]["UP_T"].ToString().Trim() != "" ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : "")))
+                        con.Open();
+                        //删除和插入在同一事务中，有一条失败就全部回滚
+                        SQLiteTransaction tran = con.BeginTransaction();
+                        //先删除型号相关数据
+                        bool deleted = exeBoolean(tran, "delete from sysConfig where  xinghao=@xinghao;",
+                            new SQLiteParameter("@xinghao", dtC.Rows[0]["xinghao"].ToString().Trim()));
+                        for (int i = 0; deleted && i < dtC.Rows.Count; i++)
                         {
-                            z = z + 1;
+                            string strSql = "insert into sysConfig(shebei,type,xinghao,section,section_e,items,items_e,[values],values_e,values_i,inType,stepping,decimal,editTime,V_D,V_R,V_L,UP_T,V_T)" +
+                               "values(@shebei,@type,@xinghao,@section,@section_e,@items,@items_e,@values,@values_e,@values_i,@inType,@stepping,@decimal,@editTime,@V_D,@V_R,@V_L,@UP_T,'0')";
+                            if (exeBoolean(tran, strSql,
+                                new SQLiteParameter("@shebei", dtC.Rows[i]["shebei"].ToString().Trim()),
+                                new SQLiteParameter("@type", dtC.Rows[i]["type"].ToString().Trim()),
+                                new SQLiteParameter("@xinghao", dtC.Rows[i]["xinghao"].ToString().Trim()),
+                                new SQLiteParameter("@section", dtC.Rows[i]["section"].ToString().Trim()),
+                                new SQLiteParameter("@section_e", dtC.Rows[i]["section_e"].ToString().Trim()),
+                                new SQLiteParameter("@items", dtC.Rows[i]["items"].ToString().Trim()),
+                                new SQLiteParameter("@items_e", dtC.Rows[i]["items_e"].ToString().Trim()),
+                                new SQLiteParameter("@values", dtC.Rows[i]["values"].ToString().Trim()),
+                                new SQLiteParameter("@values_e", dtC.Rows[i]["values_e"].ToString().Trim()),
+                                new SQLiteParameter("@values_i", dtC.Rows[i]["values_i"].ToString().Trim()),
+                                new SQLiteParameter("@inType", dtC.Rows[i]["inType"].ToString().Trim()),
+                                new SQLiteParameter("@stepping", dtC.Rows[i]["stepping"].ToString().Trim()),
+                                new SQLiteParameter("@decimal", dtC.Rows[i]["decimal"].ToString().Trim()),
+                                new SQLiteParameter("@editTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
+                                new SQLiteParameter("@V_D", dtC.Rows[i]["V_D"].ToString().Trim()),
+                                new SQLiteParameter("@V_R", dtC.Rows[i]["V_R"].ToString().Trim()),
+                                new SQLiteParameter("@V_L", dtC.Rows[i]["V_L"].ToString().Trim()),
+                                new SQLiteParameter("@UP_T", dtC.Rows[i]["UP_T"].ToString().Trim() != "" ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : "")))
+                            {
+                                z = z + 1;
+                            }
+                        }
+                        if (deleted && z == dtC.Rows.Count)
+                        {
+                            tran.Commit();
+                        }
+                        else
+                        {
+                            tran.Rollback();
+                            z = 0;
                         }
                     }
                     if (z > 0)
@@ -346,8 +360,10 @@ namespace DraroFen
             // 检查是否已有 FrmMessageBox 窗体在显示
             if (Application.OpenForms.OfType<FrmMessageBox>().Any())
                 return;
-            FrmMessageBox frm = new FrmMessageBox(lang, message, minutes);
-            frm.ShowDialog();
+            using (FrmMessageBox frm = new FrmMessageBox(lang, message, minutes))
+            {
+                frm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -357,9 +373,11 @@ namespace DraroFen
         /// <param name="message">显示文本</param>
         public static string ShowMessage2(string lang, string message)
         {
-            FrmMessageBoxButtons frm = new FrmMessageBoxButtons(lang, message);
-            frm.ShowDialog();
-            return frm.dialogResult;
+            using (FrmMessageBoxButtons frm = new FrmMessageBoxButtons(lang, message))
+            {
+                frm.ShowDialog();
+                return frm.dialogResult;
+            }
           
         }
         /// <summary>
