@@ -73,6 +73,7 @@ namespace DraroFen
         {
             _device?.CloseDevice();
             _device = HidDevices.Enumerate(_vendorId, _productId).FirstOrDefault();
+            CacheReportLengths();
         }
 
         private void CacheReportLengths()

@@ -128,6 +128,21 @@ namespace DraroFen.Tests
         }
 
         [Fact]
+        public void LinkWritesToABoxPluggedInAfterAFailedConnect()
+        {
+            try
+            {
+                File.WriteAllText(PlugFile, "NONE");
+                var hid = new HidCommunication(0x28E9, 0x128A);
+                Assert.False(hid.Connect());
+                File.WriteAllText(PlugFile, "ESC");
+                Assert.True(hid.Write(new byte[] { 0x01, 0x04, 0xC0, 0xC5 }));
+                Assert.Equal(new byte[] { 0x05, 0xC0, 0x01 }, hid.Read());
+            }
+            finally { File.Delete(PlugFile); }
+        }
+
+        [Fact]
         public void MouseStillForFiveMinutesWhileConnectedRemindsToDisconnectTheBattery()
         {
             var main = Main("ESC", "ESC");
