@@ -48,8 +48,8 @@ namespace DraroFen {
                         graphics.DrawImage(img, 0, 0, imgWidth, imgHeight);
                     }
 
-                    Font titlefont = new Font("微软雅黑", 11, FontStyle.Regular);
-                    Font infoFont = new Font("微软雅黑", 8, FontStyle.Regular);
+                    using Font titlefont = new Font("微软雅黑", 11, FontStyle.Regular);
+                    using Font infoFont = new Font("微软雅黑", 8, FontStyle.Regular);
                     string type = table.Rows[0]["type"].ToString();
 
                     if (language.Contains("中文")) {
@@ -61,7 +61,7 @@ namespace DraroFen {
                         graphics.DrawString(title1, titlefont, Brushes.White, imgWidth / 2 - 120, 60);
                     }
 
-                    FrmCardInfo frmCardInfo = new FrmCardInfo(language,type);
+                    using FrmCardInfo frmCardInfo = new FrmCardInfo(language,type);
                     frmCardInfo.ShowDialog();
                     if (!frmCardInfo.Submit) {
                         return;

@@ -20,6 +20,11 @@ namespace DraroFen
         {
             try
             {
+                foreach (SimpleButton old in p_group_sb.Controls.OfType<SimpleButton>().ToList())
+                {
+                    old.Dispose();
+                    old.Appearance.Font?.Dispose();
+                }
                 p_group_sb.Controls.Clear();
                 for (int i = 0; i < sb_items.Count; i++)
                 {
@@ -56,6 +61,8 @@ namespace DraroFen
                 p_group_sb.Size = new System.Drawing.Size(148, 46 * this.sb_items.Count + 6);
                 p_group_sb.BringToFront();
                 p_group_sb.Visible = true;
+                p_group_sb.MouseLeave -= Container_MouseLeave;
+                p_group_sb.MouseEnter -= Container_MouseEnter;
                 p_group_sb.MouseLeave += Container_MouseLeave;
                 p_group_sb.MouseEnter += Container_MouseEnter;
                 // 为子控件添加MouseLeave事件
@@ -105,7 +112,6 @@ namespace DraroFen
                 if (this.sb_items != null)
                 {
                     int index = sb_items.FindIndex(item => item.Item2 == sb_s);
-                    sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : this.sbtn_language.Text == "Français" ? "Ouvrir" : "Open";
                     setsbtnColor_menu(1);
                     sbtn_menu2.Visible = false;
                     sbtn_menu3.Visible = false;
@@ -141,6 +147,7 @@ namespace DraroFen
                             bool result = hid.Write(commands);
                         }
                     }
+                    sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : this.sbtn_language.Text == "Français" ? "Ouvrir" : "Open";
                     //断开状态-连接中 
                     if (sbtn_link.Text == "断开" || sbtn_link.Text == "Close" || sbtn_link.Text == "Fermer")
                     {
@@ -485,6 +492,11 @@ namespace DraroFen
         {
             try
             {
+                foreach (SimpleButton old in p_group_lang.Controls.OfType<SimpleButton>().ToList())
+                {
+                    old.Dispose();
+                    old.Appearance.Font?.Dispose();
+                }
                 p_group_lang.Controls.Clear();
                 for (int i = 0; i < this.lang_items.Count; i++)
                 {
@@ -510,6 +522,8 @@ namespace DraroFen
                 p_group_lang.BringToFront();
                 p_group_lang.Visible = true;
                 // 为容器添加MouseLeave事件
+                p_group_lang.MouseLeave -= Container_MouseLeave;
+                p_group_lang.MouseEnter -= Container_MouseEnter;
                 p_group_lang.MouseLeave += Container_MouseLeave;
                 p_group_lang.MouseEnter += Container_MouseEnter;
                 // 为子控件添加MouseLeave事件

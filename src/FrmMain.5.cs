@@ -119,45 +119,50 @@ namespace DraroFen
                 {
                     hidDevice.OpenDevice();
                     HidReport dataOut = hidDevice.ReadReport();
+                    hidDevice.CloseDevice();
+                    hidDevice.Dispose();
                     if (dataOut != null)
                     {
                         Byte[] _buf = dataOut.Data;
                         if ((_buf[0] == 0x05) && (_buf[1] == 0x35) && (_buf[2] == 0x02))
                         {
-                            if ((sbtn_link.Text.Trim() == "Open") || (sbtn_link.Text.Trim() == "Ouvrir") || (sbtn_link.Text.Trim() == "连接"))
+                            this.Invoke(new EventHandler((a, c) =>
                             {
-                                sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : sbtn_language.Text == "Français" ? "Ouvrir" : "Open";
-                                string sb_s = sbtn_cmb_sb.Tag.ToString().Trim();
-                                int index = sb_items.FindIndex(item => item.Item2 == sb_s);
-                                if (index != -1)
+                                if (!((sbtn_link.Text.Trim() == "Open") || (sbtn_link.Text.Trim() == "Ouvrir") || (sbtn_link.Text.Trim() == "连接")))
                                 {
-                                    sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 0, "");
+                                    sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : sbtn_language.Text == "Français" ? "Ouvrir" : "Open";
+                                    string sb_s = sbtn_cmb_sb.Tag.ToString().Trim();
+                                    int index = sb_items.FindIndex(item => item.Item2 == sb_s);
+                                    if (index != -1)
+                                    {
+                                        sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 0, "");
+                                    }
+                                    sbtn_menu2.Visible = false;
+                                    sbtn_menu3.Visible = false;
+                                    sbtn_menu4.Visible = false;
+                                    sbtn_menu5.Visible = false;
+                                    sbtn_menu6.Visible = false;
+                                    sbtn_menu7.Visible = false;
+                                    sbtn_cmb_model.Enabled = false;
+                                    sbtn_save.Enabled = false;
+                                    sbtn_reset.Enabled = false;
+                                    sbtn_cmb_tb.Enabled = false;
+                                    xinghao = "";
+                                    ModelNo = 0;
+                                    if (language.Contains("中文"))
+                                    {
+                                        sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "模式选择" : sbtn_cmb_model.Text.Trim();
+                                    }
+                                    else if (language == "Français")
+                                    {
+                                        sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "Mode Selection" : sbtn_cmb_model.Text.Trim();
+                                    }
+                                    else
+                                    {
+                                        sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "Mode Selection" : sbtn_cmb_model.Text.Trim();
+                                    }
                                 }
-                                sbtn_menu2.Visible = false;
-                                sbtn_menu3.Visible = false;
-                                sbtn_menu4.Visible = false;
-                                sbtn_menu5.Visible = false;
-                                sbtn_menu6.Visible = false;
-                                sbtn_menu7.Visible = false;
-                                sbtn_cmb_model.Enabled = false;
-                                sbtn_save.Enabled = false;
-                                sbtn_reset.Enabled = false;
-                                sbtn_cmb_tb.Enabled = false;
-                                xinghao = "";
-                                ModelNo = 0;
-                                if (language.Contains("中文"))
-                                {
-                                    sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "模式选择" : sbtn_cmb_model.Text.Trim();
-                                }
-                                else if (language == "Français")
-                                {
-                                    sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "Mode Selection" : sbtn_cmb_model.Text.Trim();
-                                }
-                                else
-                                {
-                                    sbtn_cmb_model.Text = (sbtn_cmb_model.Text.Trim().Contains("模式选择") || sbtn_cmb_model.Text.Trim().Contains("Mode Selection") || sbtn_cmb_model.Text.Trim().Contains("Sélection du mode")) ? "Mode Selection" : sbtn_cmb_model.Text.Trim();
-                                }
-                            }
+                            }));
                         }
                     }
                 }
@@ -204,12 +209,18 @@ namespace DraroFen
                 if ((sbtn_link.Text == "连接") || (sbtn_link.Text == "Open") || (sbtn_link.Text == "Ouvrir"))
                 {
                     sbtn_status.ImageOptions.Image = Resources.led_off;
-                    sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 0, xinghao);
+                    if (index != -1)
+                    {
+                        sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 0, xinghao);
+                    }
                 }
                 else
                 {
                     sbtn_status.ImageOptions.Image = Resources.led_on;
-                    sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 1, xinghao);
+                    if (index != -1)
+                    {
+                        sb_items[index] = (sb_items[index].Item1, sb_items[index].Item2, sb_items[index].Item3, 1, xinghao);
+                    }
                 }
             }
             catch (Exception ex)

@@ -251,6 +251,7 @@ namespace DraroFen
                                                 {
                                                     ConSQLite.ShowMessage("英文", "Connection timeout !", 0);
                                                 }
+                                                break;
                                             }
                                         }
                                         else
@@ -380,10 +381,22 @@ namespace DraroFen
                                                     break;
                                                 }
                                             }
+                                            else
+                                            {
+                                                duimaCount++;
+                                                if (duimaCount > 5)
+                                                {
+                                                    break;
+                                                }
+                                            }
                                         }
                                         else
                                         {
-
+                                            duimaCount++;
+                                            if (duimaCount > 5)
+                                            {
+                                                break;
+                                            }
                                         }
                                     }
                                     else
@@ -409,7 +422,8 @@ namespace DraroFen
                                     {
                                         ConSQLite.ShowMessage("英文", "Can't Open The USB Device", 0);
                                     }
-
+                                    device.CloseDevice();
+                                    device.Dispose();
                                     return;
                                 }
 
@@ -430,8 +444,8 @@ namespace DraroFen
                                 while (true)
                                 {
 
-                                    HidReport inputReport = device.ReadReport();
-                                    if (inputReport != null)
+                                    HidReport inputReport = device.ReadReport(1000);
+                                    if (inputReport != null && inputReport.Data.Length > 1)
                                     {
                                         if (inputReport.Data[1] == 0x00)
                                         {
@@ -447,7 +461,9 @@ namespace DraroFen
                                             {
                                                 ConSQLite.ShowMessage("英文", "Can't Open The USB Device", 0);
                                             }
-
+                                            device.CloseDevice();
+                                            device.Dispose();
+                                            timer1.Stop();
                                             break;
                                         }
                                         else if (inputReport.Data[1] == 0x21)
@@ -526,8 +542,14 @@ namespace DraroFen
                                             break;
                                         }
                                     }
-                                    else
+                                    //无应答或其他状态：重试 5 次后放弃
+                                    duimaCount++;
+                                    if (duimaCount > 5)
                                     {
+                                        device.CloseDevice();
+                                        device.Dispose();
+                                        timer1.Stop();
+                                        break;
                                     }
                                 }
                             }
@@ -839,7 +861,7 @@ namespace DraroFen
         private void FrmMain_SizeChanged(object sender, EventArgs e)
         {
             int windowHeight = this.Height;
-            if (windowHeight > 1000)
+            if (windowHeight > 1000 && !backgroundWorker1.IsBusy)
             {
                 backgroundWorker1.RunWorkerAsync();
             }

@@ -209,7 +209,7 @@ namespace DraroFen
         {
             try
             {
-                foreach (Form frm in Application.OpenForms)
+                foreach (Form frm in Application.OpenForms.Cast<Form>().ToList())
                 {
                     frm.Close();
                     frm.Dispose();
@@ -330,6 +330,11 @@ namespace DraroFen
             try
             {
 
+                foreach (SimpleButton old in p_group_tb.Controls.OfType<SimpleButton>().ToList())
+                {
+                    old.Dispose();
+                    old.Appearance.Font?.Dispose();
+                }
                 p_group_tb.Controls.Clear();
 
                 for (int i = 0; i < tb_items.Count; i++)
@@ -373,6 +378,8 @@ namespace DraroFen
 
 
                 //增加：添加鼠标移动、离开
+                p_group_tb.MouseLeave -= Container_MouseLeave;
+                p_group_tb.MouseEnter -= Container_MouseEnter;
                 p_group_tb.MouseLeave += Container_MouseLeave;
                 p_group_tb.MouseEnter += Container_MouseEnter;
 
@@ -395,6 +402,11 @@ namespace DraroFen
             try
             {
 
+                foreach (SimpleButton old in p_group_model.Controls.OfType<SimpleButton>().ToList())
+                {
+                    old.Dispose();
+                    old.Appearance.Font?.Dispose();
+                }
                 p_group_model.Controls.Clear();
 
                 for (int i = 0; i < tb_modelitems.Count; i++)
@@ -470,6 +482,8 @@ namespace DraroFen
 
 
                 //增加：添加鼠标移动、离开
+                p_group_model.MouseLeave -= Container_MouseLeave;
+                p_group_model.MouseEnter -= Container_MouseEnter;
                 p_group_model.MouseLeave += Container_MouseLeave;
                 p_group_model.MouseEnter += Container_MouseEnter;
 
@@ -592,7 +606,7 @@ namespace DraroFen
                         bool write2 = device.WriteReport(report);
 
                         //接收返回结果
-                        HidReport report2 = device.ReadReport();
+                        HidReport report2 = device.ReadReport(1000);
                         if (report2 != null && report2.Data.Length != 0)
                         {
                             if (report2.Data[2] == 0x01)
@@ -608,6 +622,8 @@ namespace DraroFen
 
 
                     }
+                    device.CloseDevice();
+                    device.Dispose();
 
                 }
 

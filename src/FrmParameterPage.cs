@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DraroFen
@@ -318,6 +319,11 @@ namespace DraroFen
                 {
                     p_option.Visible = false;
                     return;
+                }
+                foreach (SimpleButton old in p_option.Controls.OfType<SimpleButton>().ToList())
+                {
+                    old.Dispose();
+                    old.Appearance.Font?.Dispose();
                 }
                 p_option.Controls.Clear();
                 string[] options = OptionTexts(row);
