@@ -16,9 +16,10 @@ namespace DraroFen
         //升级程序UP
         private void backgroundWorker_do_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
+            HidDevice _hidDevice = null, _hidDevice1 = null;
             try
             {
-                HidDevice _hidDevice = HidDevices.Enumerate(uVID, uPID).FirstOrDefault();
+                _hidDevice = HidDevices.Enumerate(uVID, uPID).FirstOrDefault();
                 if (_hidDevice == null)
                 {
                     if (language.Contains("中文"))
@@ -120,13 +121,13 @@ namespace DraroFen
                 bool flag2 = _hidDevice.WriteReport(sendReq2);
 
                 //获取返回数据
-                HidReport reportRet = _hidDevice.ReadReport();
+                HidReport reportRet = _hidDevice.ReadReport(10000);
                 byte[] msgRet = reportRet.Data;
                 if (msgRet.Length != 0)
                 {
                     if (msgRet[1] != 0x00)
                     {
-                        HidReport reportRet2 = _hidDevice.ReadReport();
+                        HidReport reportRet2 = _hidDevice.ReadReport(10000);
                         msgRet = reportRet2.Data;
                     }
                 }
@@ -156,6 +157,11 @@ namespace DraroFen
                     Array.Copy(sSeq, 0, sendReq1, 2, sSeq.Length);
                     Array.Copy(Packets[index], 0, sendReq1, 4, Packets[index].Length);
                     bool flag1 = _hidDevice.Write(sendReq1);
+                    if (!flag1)
+                    {
+                        otherErr = true;
+                        break;
+                    }
                     //返回发送状态
                     int percentage = ((index + 1) * 100 / Packets.Count);
 
@@ -227,7 +233,7 @@ namespace DraroFen
                     else
                     {
                         //重新搜索设备
-                        HidDevice _hidDevice1 = HidDevices.Enumerate(uVID, uPID).FirstOrDefault();
+                        _hidDevice1 = HidDevices.Enumerate(uVID, uPID).FirstOrDefault();
                         if (_hidDevice1 == null)
                         {
                             if (language.Contains("中文"))
@@ -285,17 +291,18 @@ namespace DraroFen
                         data2[4] = CalculateChecksum(data2);
                         var isUpload = false;
                         HidReport sendReq1 = new HidReport(data2.Length, new HidDeviceData(data2, HidDeviceData.ReadStatus.Success)); _hidDevice1.WriteReport(sendReq1);
-                        //升级成功
-                        while (true)
+                        //升级成功（10 秒内无结果按失败处理）
+                        DateTime waitEnd = DateTime.Now.AddMilliseconds(10000);
+                        while (DateTime.Now < waitEnd)
                         {
-                            var rept = _hidDevice1.ReadReport();
+                            var rept = _hidDevice1.ReadReport(10000);
                             var dt = rept.Data;
-                            if (dt[2] == 0x11)
+                            if (dt.Length > 2 && dt[2] == 0x11)
                             {
                                 isUpload = true;
                                 break;
                             }
-                            else if (dt[2] == 0x00)
+                            else if (dt.Length <= 2 || dt[2] == 0x00)
                             {
                                 isUpload = false;
                                 break;
@@ -350,6 +357,13 @@ namespace DraroFen
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {//提前返回时也关闭设备
+                _hidDevice?.CloseDevice();
+                _hidDevice?.Dispose();
+                _hidDevice1?.CloseDevice();
+                _hidDevice1?.Dispose();
             }
         }
 

@@ -15,7 +15,7 @@ namespace DraroFen
 
     public partial class FrmFirmwareUpdate : Form
     {
-        private void backgroundWorker_do_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private async void backgroundWorker_do_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -29,7 +29,7 @@ namespace DraroFen
                         "YOUR-AUTH-TOKEN"
                     }
                 };
-                string json = GetResult(str, Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mMap)), "Get", requstHeader);
+                string json = await System.Threading.Tasks.Task.Run(() => GetResult(str, Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mMap)), "Get", requstHeader));
                 object obj3 = null;
                 obj3 = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
                 dynamic serverJson = ParseJson(json);

@@ -83,8 +83,8 @@ namespace DraroFen
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
-            return null;
         }
 
         public static dynamic ParseJson(string json)

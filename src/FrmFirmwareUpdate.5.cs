@@ -73,7 +73,7 @@ namespace DraroFen
                 }
 
 
-                var jishu = cccc.Split(';')[0];
+                var jishu = cccc.TrimStart(';').Split(';')[0];
                 var aa = ("", "");
                 var bb = (sb_s == "PROBOX") || (sb_s == "Pro Link") ? ("Pro Link", "Pro Link", "编程盒") : ("ESC", "ESC", "车类电调");
                 var cc = (YJBanBen, false);

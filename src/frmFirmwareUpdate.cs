@@ -155,7 +155,7 @@ namespace DraroFen
                 {
                     if (sets[i] != "")
                     {
-                        sql = "insert into sysConfig(shebei,type,xinghao,section,section_e,section_c,items,items_e,items_e,[values],values_e,values_i,inType,stepping,editTime,V_R,UP_T,V_T)values('" + SqlText(first.shebei) +
+                        sql = "insert into sysConfig(shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_i,inType,stepping,editTime,V_R,UP_T,V_T)values('" + SqlText(first.shebei) +
                                 "','" + SqlText(type) +
                                 "','" + SqlText(first.xinghao) + "','" + first.section + "','" + first.section_c + "','" + first.section_e + "','" + first.H + "','" + first.H_e +
                                 "','" + first.Item8.sel + "','" + SqlText(sets[i]) + "','" + SqlText(sets[i]) + "','" + SqlText(first.Item8.val_o) + "','下拉框','1','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(first.Item8.val_i) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','0')";

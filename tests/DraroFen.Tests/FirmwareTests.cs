@@ -108,6 +108,7 @@ namespace DraroFen.Tests
                 Assert.Equal("ESC", Field<Control>(page, "sbtn_cmb_v3").Text);
                 Assert.Equal("V1.2.5", Field<Control>(page, "sbtn_cmb_v5").Text);
                 Assert.Equal("2025-03-14", Field<Control>(page, "sbtn_cmb_v6").Text);
+                Assert.Equal("可用版本", ParameterTests.Sql($"SELECT items_c FROM sysConfig where shebei='ESC' and xinghao='{Model}' and items_e='Available versions'").Rows[0][0]);
             }
         }
 
@@ -158,6 +159,7 @@ namespace DraroFen.Tests
                 Assert.True(page.Visible);
                 Assert.Null(Field<Control>(page, "sbtn_cmb_v1").Tag);
                 Assert.Empty(user.Said);
+                Assert.Throws<System.Net.WebException>(() => FrmFirmwareUpdate.GetResult(ConfigurationManager.AppSettings["FirmwareServer"] + "/app/v1/device/firmware/getDevice/history?model=" + Model, null, "Get", null));
             }
         }
 

@@ -69,7 +69,7 @@ namespace DraroFen.Tests
 
         private static Type ConSQLite => typeof(FrmMain).Assembly.GetType("DraroFen.ConSQLite");
 
-        private static DataTable Sql(string sql)
+        internal static DataTable Sql(string sql)
         {
             return (DataTable)ConSQLite.GetMethod("oneTable").Invoke(null, new object[] { sql });
         }
