@@ -1,7 +1,8 @@
 // Device stand-in (no hardware here): the "Pro Link" programming box (VID 0x28E9, PID 0x128A)
-// and the ESC behind it, in-process and shared by every HidDevice. It answers the frames of
-// DESIGN.md section 3. What is plugged in is read at every HidDevices.Enumerate from
-// hid-standin.txt beside the exe: absent or ESC = box with ESC, BOX = box only, NONE = nothing.
+// and the ESC behind it, in-process and shared by every HidDevice. It answers the program's
+// frames: brand query, connect, pairing, mode switch, parameter read/write and firmware
+// upgrade. What is plugged in is read at every HidDevices.Enumerate from hid-standin.txt
+// beside the exe: absent or ESC = box with ESC, BOX = box only, NONE = nothing.
 // Identity: brand LORLEDEX (code 1, id 911), carType 0, hardware 20, firmware 125.
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,7 @@ using static DraroFen.Tests.Kit;
 
 namespace DraroFen.Tests
 {
-    // Connecting, disconnecting and the device poll (issue 3), through FrmMain against the
+    // Connecting, disconnecting and the device poll, through FrmMain against the
     // in-process device stand-in; hid-standin.txt beside the tests says what is plugged in.
     public class ConnectionTests
     {

@@ -12,7 +12,7 @@ using static DraroFen.Tests.Kit;
 
 namespace DraroFen.Tests
 {
-    // Firmware update page (issue 5), against stubs/FirmwareServer started on the address of the
+    // Firmware update page, against stubs/FirmwareServer started on the address of the
     // FirmwareServer setting of DraroFen.Tests.dll.config and the in-process device stand-in.
     public class FirmwareTests
     {
