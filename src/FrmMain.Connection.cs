@@ -15,7 +15,7 @@ namespace DraroFen
         /// <summary>
         /// 连接
         /// </summary>
-        private void OenClick()
+        private void OpenClick()
         {
             try
             {
@@ -571,7 +571,7 @@ namespace DraroFen
         {
             try
             {
-                OenClick();
+                OpenClick();
             }
             catch (Exception)
             {

@@ -57,7 +57,7 @@ namespace DraroFen.Tests
             try
             {
                 var main = Main("ESC", "ESC");
-                Assert.Empty(Said(() => Call(main, "OenClick")));
+                Assert.Empty(Said(() => Call(main, "OpenClick")));
                 var worker = Field<BackgroundWorker>(main, "backgroundWorker1");
                 var end = DateTime.Now.AddSeconds(20);
                 while (worker.IsBusy && DateTime.Now < end) Pump(10);
@@ -76,7 +76,7 @@ namespace DraroFen.Tests
             try
             {
                 var main = Main("ESC", "BOX");
-                Assert.Equal(new[] { "Impossible d'ouvrir le périphérique USB !" }, Said(() => Call(main, "OenClick")));
+                Assert.Equal(new[] { "Impossible d'ouvrir le périphérique USB !" }, Said(() => Call(main, "OpenClick")));
                 Assert.Equal("Ouvrir", Field<Control>(main, "sbtn_link").Text);
                 Assert.Equal(0, Items(main)[1].n);
             }
@@ -89,7 +89,7 @@ namespace DraroFen.Tests
             try
             {
                 var main = Main("Pro Link", "BOX");
-                Assert.Empty(Said(() => Call(main, "OenClick")));
+                Assert.Empty(Said(() => Call(main, "OpenClick")));
                 Assert.Equal("Fermer", Field<Control>(main, "sbtn_link").Text);
                 Assert.Equal((1, "CAR_C100_20"), (Items(main)[0].n, Items(main)[0].path));
             }
@@ -102,8 +102,8 @@ namespace DraroFen.Tests
             try
             {
                 var main = Main("Pro Link", "ESC");
-                Call(main, "OenClick");
-                Call(main, "OenClick");
+                Call(main, "OpenClick");
+                Call(main, "OpenClick");
                 Assert.Equal("Ouvrir", Field<Control>(main, "sbtn_link").Text);
                 Assert.Equal("", Field<string>(main, "xinghao"));
                 Assert.Equal(0, Items(main)[0].n);

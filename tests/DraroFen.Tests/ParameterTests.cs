@@ -114,7 +114,7 @@ namespace DraroFen.Tests
             Frame(0x30, code, (byte)(value >> 8), (byte)value);
         }
 
-        // FrmMain as OenClick leaves it once the ESC is paired: device ESC connected with the model.
+        // FrmMain as OpenClick leaves it once the ESC is paired: device ESC connected with the model.
         private static FrmMain Connected(int connected = 1)
         {
             var main = new FrmMain();
