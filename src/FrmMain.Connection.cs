@@ -79,7 +79,7 @@ namespace DraroFen
                                 byte[] duimaData = { 0x01, 0x05, 0x35, 0x00, 0x00 };
                                 duimaData[4] = CalculateChecksum(duimaData);
                                 HidReport duimaReport = new HidReport(duimaData.Length, new HidDeviceData(duimaData, HidDeviceData.ReadStatus.Success));
-                                bool sendDuimaData = device.WriteReport(duimaReport);
+                                device.WriteReport(duimaReport);
                                 Thread.Sleep(100);
                                 device.CloseDevice();
                                 device.Dispose();
@@ -128,13 +128,12 @@ namespace DraroFen
 
                                     xiedata[3] = CalculateChecksum(xiedata);
                                     HidReport xieReport = new HidReport(xiedata.Length, new HidDeviceData(xiedata, HidDeviceData.ReadStatus.Success));
-                                    bool xiewrite = device.WriteReport(xieReport);
+                                    device.WriteReport(xieReport);
                                     Thread.Sleep(200);
                                     HidReport inputReport = device.ReadReport();
                                     if (inputReport != null)
                                     {
-                                        string inputReportData = inputReport.Data[2].ToString();
-                                        int brandCode = Convert.ToInt32(inputReportData);
+                                        int brandCode = inputReport.Data[2];
                                         switch (brandCode)
                                         {
                                             case 0:
@@ -165,7 +164,7 @@ namespace DraroFen
                                     data[3] = (dqid_lianji== "PROBOX" || dqid_lianji == "Pro Link") ? (byte)0x00 : (byte)0x01;
                                     data[4] = CalculateChecksum(data);
                                     HidReport report = new HidReport(data.Length, new HidDeviceData(data, HidDeviceData.ReadStatus.Success));
-                                    bool write = device.WriteReport(report);
+                                    device.WriteReport(report);
                                     Thread.Sleep(200);
 
 
@@ -302,7 +301,6 @@ namespace DraroFen
                                     }
                                 }
                                 xinghao = "";
-                                string evXing_id = "";
                                 Thread.Sleep(100);
                                 //ESC 识别对码开关
                                 bool duishikaiguan_jdq = false;
@@ -326,7 +324,7 @@ namespace DraroFen
                                     // 重新打开设备
                                     device.OpenDevice();
 
-                                    bool sendDuimaData = device.WriteReport(report_00);
+                                    device.WriteReport(report_00);
                                     Thread.Sleep(200);
                                     Task<HidReport> task = Task.Run(() => device.ReadReport());
                                     if (task.Wait(TimeSpan.FromMilliseconds(1000)))
@@ -437,7 +435,7 @@ namespace DraroFen
 
                                 timer1.Start();//开启读取电压定时器
 
-                                bool ll = device.WriteReport(report1);
+                                device.WriteReport(report1);
                                 Thread.Sleep(200);
 
                                 duimaCount = 0;
@@ -490,7 +488,6 @@ namespace DraroFen
                                                     short valRJ = BitConverter.ToInt16(bytesRJ, 0);
                                                     RJBanBen = valRJ.ToString();
 
-                                                    short data_array = BitConverter.ToInt16(receivedData, 3);
                                                     carType = receivedData[3].ToString();
                                                     if (carType == "0")
                                                     {

@@ -41,13 +41,13 @@ namespace DraroFen
                 }
                 else
                 {
-                    HidCommunication idcard = new HidCommunication(uVID, uPID);
-                    if (!idcard.Connect())
+                    HidCommunication hid = new HidCommunication(uVID, uPID);
+                    if (!hid.Connect())
                     {
                         sbtn_save.BackgroundImage = Resources.btn_border2_long;
-                        if ((IsRset) && !((sbtn_link.Text.Trim() == "Open") || (sbtn_link.Text.Trim() == "连接") || (sbtn_link.Text.Trim() == "Ouvrir")))
+                        if ((IsReset) && !((sbtn_link.Text.Trim() == "Open") || (sbtn_link.Text.Trim() == "连接") || (sbtn_link.Text.Trim() == "Ouvrir")))
                         {
-                            IsRset = false;
+                            IsReset = false;
                             sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : sbtn_language.Text == "Français" ? "Ouvrir" : "Open";
                             string sb_s = sbtn_cmb_sb.Tag.ToString().Trim();
                             int index = sb_items.FindIndex(item => item.Item2 == sb_s);
@@ -100,7 +100,7 @@ namespace DraroFen
                     }
                     else
                     {
-                        IsRset = true;
+                        IsReset = true;
                     }
                 }
             }

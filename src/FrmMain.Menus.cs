@@ -144,7 +144,7 @@ namespace DraroFen
                         {
                             var commands = new byte[] { 0x01, 0x05, 0x35, 0x00, 0x00 };
                             commands[4] = CalculateChecksum(commands);
-                            bool result = hid.Write(commands);
+                            hid.Write(commands);
                         }
                     }
                     sbtn_link.Text = sbtn_language.Text.Contains("中文") ? "连接" : this.sbtn_language.Text == "Français" ? "Ouvrir" : "Open";

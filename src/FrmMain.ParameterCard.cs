@@ -162,12 +162,12 @@ namespace DraroFen {
 
                     for (var row = 0; row < datas.Length; row++) {
                         int lineY2 = cardMarginTop2 + row * cardHeight;
-                        string lastedpsection = "";
+                        string sectionTitle = "";
                         int dataMarginLeft = cardMarginLeft_columns1 + cardWidth + 10;
                         if (sbtn_language.Text.Contains("中文")) {
                             if (row == 0) {
-                                lastedpsection = datas[row]["section"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth / 4 - 30, cardMarginTop2 - 30);
+                                sectionTitle = datas[row]["section"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth / 4 - 30, cardMarginTop2 - 30);
                                
                             }
                             graphics.DrawString(datas[row]["items"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns1, lineY2);
@@ -190,8 +190,8 @@ namespace DraroFen {
                         } else {
                             if (row == 0) {
                                
-                                lastedpsection = datas[row]["section_e"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth / 4 - 60, cardMarginTop2 - 30);
+                                sectionTitle = datas[row]["section_e"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth / 4 - 60, cardMarginTop2 - 30);
                             }
                             graphics.DrawString(datas[row]["items_e"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns1, lineY2);
                            
@@ -217,12 +217,12 @@ namespace DraroFen {
                     int cardMarginLeft_columns2 = imgWidth / 2 + 25, cardMarginTop2_0_0 = 330;
                     for (var row = 0; row < datas2.Length; row++) {
                         int lineY2 = cardMarginTop2_0_0 + row * cardHeight;
-                        string lastedpsection = "";
+                        string sectionTitle = "";
                         int dataMarginLeft = cardMarginLeft_columns2 + cardWidth + 10;
                         if (sbtn_language.Text.Contains("中文")) {
                             if (row == 0) {
-                                lastedpsection = datas2[row]["section"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth * 3 / 4 - 30, cardMarginTop2_0_0 - 30);
+                                sectionTitle = datas2[row]["section"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth * 3 / 4 - 30, cardMarginTop2_0_0 - 30);
                             }
                             graphics.DrawString(datas2[row]["items"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns2, lineY2);
                             
@@ -243,8 +243,8 @@ namespace DraroFen {
                             }
                         } else {
                             if (row == 0) {
-                                lastedpsection = datas2[row]["section_e"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth * 3 / 4 - 65, cardMarginTop2_0_0 - 30);
+                                sectionTitle = datas2[row]["section_e"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth * 3 / 4 - 65, cardMarginTop2_0_0 - 30);
                             }
                             graphics.DrawString(datas2[row]["items_e"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns2, lineY2);
                            
@@ -270,12 +270,12 @@ namespace DraroFen {
                     int cardMarginLeft_columns1_R = 30, cardMarginTop2_1 = 623;
                     for (var row = 0; row < datas3.Length; row++) {
                         int lineY2 = cardMarginTop2_1 + row * cardHeight;
-                        string lastedpsection = "";
+                        string sectionTitle = "";
                         int dataMarginLeft = cardMarginLeft_columns1_R + cardWidth + 10;
                         if (sbtn_language.Text.Contains("中文")) {
                             if (row == 0) {
-                                lastedpsection = datas3[row]["section"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth / 4 - 30, cardMarginTop2_1 - 30);
+                                sectionTitle = datas3[row]["section"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth / 4 - 30, cardMarginTop2_1 - 30);
                             }
                             graphics.DrawString(datas3[row]["items"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns1_R, lineY2);
                          
@@ -296,8 +296,8 @@ namespace DraroFen {
                             }
                         } else {
                             if (row == 0) {
-                                lastedpsection = datas3[row]["section_e"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth / 4 - 53, cardMarginTop2_1-30);
+                                sectionTitle = datas3[row]["section_e"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth / 4 - 53, cardMarginTop2_1-30);
                             }
                             graphics.DrawString(datas3[row]["items_e"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns1_R, lineY2);
                          
@@ -323,12 +323,12 @@ namespace DraroFen {
                     int cardMarginLeft_columns2_R = imgWidth / 2 + 25, cardMarginTop2_1_0 = 623;
                     for (var row = 0; row < datas4.Length; row++) {
                         int lineY2 = cardMarginTop2_1_0 + row * cardHeight;
-                        string lastedpsection = "";
+                        string sectionTitle = "";
                         int dataMarginLeft = cardMarginLeft_columns2_R + cardWidth + 10;
                         if (sbtn_language.Text.Contains("中文")) {
                             if (row == 0) {
-                                lastedpsection = datas4[row]["section"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth * 3 / 4 - 20, cardMarginTop2_1_0 - 30);
+                                sectionTitle = datas4[row]["section"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth * 3 / 4 - 20, cardMarginTop2_1_0 - 30);
                             }
                             graphics.DrawString(datas4[row]["items"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns2_R, lineY2);
                             
@@ -349,8 +349,8 @@ namespace DraroFen {
                             }
                         } else {
                             if (row == 0) {
-                                lastedpsection = datas4[row]["section_e"].ToString();
-                                graphics.DrawString(lastedpsection, titlefont, Brushes.White, imgWidth * 3 / 4 - 60, cardMarginTop2_1_0 - 30);
+                                sectionTitle = datas4[row]["section_e"].ToString();
+                                graphics.DrawString(sectionTitle, titlefont, Brushes.White, imgWidth * 3 / 4 - 60, cardMarginTop2_1_0 - 30);
                             }
                             graphics.DrawString(datas4[row]["items_e"].ToString(), infoFont, Brushes.Black, cardMarginLeft_columns2_R, lineY2);
                          

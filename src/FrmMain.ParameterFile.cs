@@ -351,53 +351,53 @@ namespace DraroFen
                                         {
                                             int i = 0;
                                             string line;
-                                            string exinString = "";
-                                            string xinghaostr = "";
-                                            string Title = "";
-                                            string lg = "";
+                                            string section = "";
+                                            string deviceType = "";
+                                            string model = "";
+                                            string fileLanguage = "";
                                             while ((line = reader.ReadLine()) != null)
                                             {
                                                 i++;
                                                 if (i == 2)
                                                 {
-                                                    xinghaostr = line.Split(':')[1];
+                                                    deviceType = line.Split(':')[1];
                                                 }
                                                 else if (i == 3)
                                                 {
-                                                    Title = line.Split(':')[1];
+                                                    model = line.Split(':')[1];
                                                 }
                                                 else if (line == "*********【导入数据】*********" || line == "*********【Imported parameter values】*********" || line == "*********【Valeurs de paramètre importées】*********")
                                                 {
-                                                    exinString = line;
-                                                    lg = line.Contains("导入数据") ? "中文(简体)" : line.Contains("Imported parameter values") ? "English(UK)" : "Français";
+                                                    section = line;
+                                                    fileLanguage = line.Contains("导入数据") ? "中文(简体)" : line.Contains("Imported parameter values") ? "English(UK)" : "Français";
                                                 }
-                                                else if ((line == "{" && exinString == "*********【导入数据】*********") || exinString == "*********【Imported parameter values】*********" || exinString == "*********【Valeurs de paramètre importées】*********")
+                                                else if ((line == "{" && section == "*********【导入数据】*********") || section == "*********【Imported parameter values】*********" || section == "*********【Valeurs de paramètre importées】*********")
                                                 {
-                                                    exinString = "startAdd";
+                                                    section = "startAdd";
                                                 }
-                                                else if (exinString == "startAdd" && line != "}" && line != "")
+                                                else if (section == "startAdd" && line != "}" && line != "")
                                                 {
                                                     DataRow dr = dt.NewRow();
-                                                    dr["xinghao"] = Title;
+                                                    dr["xinghao"] = model;
                                                     dr["items"] = line.Split(':')[0].Trim().Replace("\"", "");
                                                     dr["V_R"] = line.Split(':')[1].Trim().Replace("\"", "");
                                                     dt.Rows.Add(dr);
                                                 }
                                             }
 
-                                            if (Title == sb_items[sb_index].Item5.Trim())
+                                            if (model == sb_items[sb_index].Item5.Trim())
                                             {
                                                 // 处理导入逻辑
-                                                int YN_2 = 0;
+                                                int updated = 0;
                                                 string szString = "";
                                                 for (int i2 = 0; i2 < dt.Rows.Count; i2++)
                                                 {
                                                     szString = "";
-                                                    if (lg == "Français")
+                                                    if (fileLanguage == "Français")
                                                     {
                                                         szString = "update sysConfig set editTime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',V_D='" + dt.Rows[i2]["V_R"].ToString().Replace(",", ".").Trim().Replace("'", "''") + "',V_R= NULL,V_L = '" + dt.Rows[i2]["V_R"].ToString().Replace(",", ".").Trim().Replace("'", "''") + "',UP_T='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',V_T='0'where xinghao= '" + dt.Rows[i2]["xinghao"].ToString().Trim().Replace("'", "''") + "' and shebei='ESC' and items='" + dt.Rows[i2]["items"].ToString().Replace("'", "''").Trim() + "';";
                                                     }
-                                                    else if (lg.Contains("English"))
+                                                    else if (fileLanguage.Contains("English"))
                                                     {
                                                         szString = "update sysConfig set editTime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',V_D='" + dt.Rows[i2]["V_R"].ToString().Replace(",", ".").Trim().Replace("'", "''") + "',V_R= NULL,V_L = '" + dt.Rows[i2]["V_R"].ToString().Replace(",", ".").Trim().Replace("'", "''") + "',UP_T='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',V_T='0'where xinghao= '" + dt.Rows[i2]["xinghao"].ToString().Trim().Replace("'", "''") + "' and shebei='ESC' and items_e='" + dt.Rows[i2]["items"].ToString().Trim().Replace("'", "''") + "';";
                                                     }
@@ -407,10 +407,10 @@ namespace DraroFen
                                                     }
                                                     if (ConSQLite.exeBoolean(szString))
                                                     {
-                                                        YN_2 += 1;
+                                                        updated += 1;
                                                     }
                                                 }
-                                                if (YN_2 > 0)
+                                                if (updated > 0)
                                                 {
                                                     if (language.Contains("中文"))
                                                     {

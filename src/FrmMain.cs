@@ -99,7 +99,7 @@ namespace DraroFen
         private readonly Size _designSize = new Size(1508, 960);
         private readonly Dictionary<Control, Rectangle> _controlRects = new Dictionary<Control, Rectangle>();
         private int IsError = 0;
-        private bool IsRset = true;
+        private bool IsReset = true;
         private System.ComponentModel.IContainer components = null;
 
         public FrmMain()
@@ -603,7 +603,7 @@ namespace DraroFen
                     {
                         data[4] = CalculateChecksum(data);
                         HidReport report = new HidReport(data.Length, new HidDeviceData(data, HidDeviceData.ReadStatus.Success));
-                        bool write2 = device.WriteReport(report);
+                        device.WriteReport(report);
 
                         //接收返回结果
                         HidReport report2 = device.ReadReport(1000);
