@@ -355,12 +355,12 @@ namespace DraroFen
         /// 消息弹框
         /// </summary>
         /// <param name="message">显示文本</param>
-        public static void ShowMessage(string lang, string message, int minutes = 0)
+        public static void ShowMessage(string lang, string message, int seconds = 0)
         {
             // 检查是否已有 FrmMessageBox 窗体在显示
             if (Application.OpenForms.OfType<FrmMessageBox>().Any())
                 return;
-            using (FrmMessageBox frm = new FrmMessageBox(lang, message, minutes))
+            using (FrmMessageBox frm = new FrmMessageBox(lang, message, seconds))
             {
                 frm.ShowDialog();
             }

@@ -9,7 +9,7 @@ namespace DraroFen
         private string language = "Français", type = "";
 
         //参数卡片信息（CreateFormImage 读取）
-        public string _driver = "", _date = "", _track = "", _car = "", _motor = "", _timing = "", _trackAir = "", _megnet = "", _class = "", _firmware = "", _FDR = "", _temperature = "", _traction = "", _composition = "";
+        public string _driver = "", _date = "", _track = "", _car = "", _motor = "", _timing = "", _trackAir = "", _magnet = "", _class = "", _firmware = "", _FDR = "", _temperature = "", _traction = "", _composition = "";
         public bool Submit = false;
         private Label lb_driver;
         private Label lb_date;
@@ -18,7 +18,7 @@ namespace DraroFen
         private Label lb_motor;
         private Label lb_timing;
         private Label lb_trackAir;
-        private Label lb_megnet;
+        private Label lb_magnet;
         private Label lb_class;
         private Label lb_firmware;
         private Label lb_FDR;
@@ -32,7 +32,7 @@ namespace DraroFen
         private TextBox tb_motor;
         private TextBox tb_timing;
         private TextBox tb_trackAir;
-        private TextBox tb_megnet;
+        private TextBox tb_magnet;
         private TextBox tb_class;
         private TextBox tb_firmware;
         private TextBox tb_FDR;
@@ -58,7 +58,7 @@ namespace DraroFen
             this.lb_motor = new System.Windows.Forms.Label();
             this.lb_timing = new System.Windows.Forms.Label();
             this.lb_trackAir = new System.Windows.Forms.Label();
-            this.lb_megnet = new System.Windows.Forms.Label();
+            this.lb_magnet = new System.Windows.Forms.Label();
             this.lb_class = new System.Windows.Forms.Label();
             this.lb_firmware = new System.Windows.Forms.Label();
             this.lb_FDR = new System.Windows.Forms.Label();
@@ -72,7 +72,7 @@ namespace DraroFen
             this.tb_motor = new System.Windows.Forms.TextBox();
             this.tb_timing = new System.Windows.Forms.TextBox();
             this.tb_trackAir = new System.Windows.Forms.TextBox();
-            this.tb_megnet = new System.Windows.Forms.TextBox();
+            this.tb_magnet = new System.Windows.Forms.TextBox();
             this.tb_class = new System.Windows.Forms.TextBox();
             this.tb_firmware = new System.Windows.Forms.TextBox();
             this.tb_FDR = new System.Windows.Forms.TextBox();
@@ -188,20 +188,20 @@ namespace DraroFen
             this.tb_trackAir.Size = new System.Drawing.Size(250, 24);
             this.tb_trackAir.TabIndex = 13;
             // 
-            // lb_megnet
+            // lb_magnet
             // 
-            this.lb_megnet.Location = new System.Drawing.Point(20, 247);
-            this.lb_megnet.Name = "lb_megnet";
-            this.lb_megnet.Size = new System.Drawing.Size(200, 20);
-            this.lb_megnet.TabIndex = 14;
-            this.lb_megnet.Text = "Megnet spec/part number:";
+            this.lb_magnet.Location = new System.Drawing.Point(20, 247);
+            this.lb_magnet.Name = "lb_magnet";
+            this.lb_magnet.Size = new System.Drawing.Size(200, 20);
+            this.lb_magnet.TabIndex = 14;
+            this.lb_magnet.Text = "Megnet spec/part number:";
             // 
-            // tb_megnet
+            // tb_magnet
             // 
-            this.tb_megnet.Location = new System.Drawing.Point(230, 244);
-            this.tb_megnet.Name = "tb_megnet";
-            this.tb_megnet.Size = new System.Drawing.Size(250, 24);
-            this.tb_megnet.TabIndex = 15;
+            this.tb_magnet.Location = new System.Drawing.Point(230, 244);
+            this.tb_magnet.Name = "tb_magnet";
+            this.tb_magnet.Size = new System.Drawing.Size(250, 24);
+            this.tb_magnet.TabIndex = 15;
             // 
             // lb_class
             // 
@@ -333,8 +333,8 @@ namespace DraroFen
             this.Controls.Add(this.tb_timing);
             this.Controls.Add(this.lb_trackAir);
             this.Controls.Add(this.tb_trackAir);
-            this.Controls.Add(this.lb_megnet);
-            this.Controls.Add(this.tb_megnet);
+            this.Controls.Add(this.lb_magnet);
+            this.Controls.Add(this.tb_magnet);
             this.Controls.Add(this.lb_class);
             this.Controls.Add(this.tb_class);
             this.Controls.Add(this.lb_firmware);
@@ -400,7 +400,7 @@ namespace DraroFen
                 _motor = tb_motor.Text.Trim();
                 _timing = tb_timing.Text.Trim();
                 _trackAir = tb_trackAir.Text.Trim();
-                _megnet = tb_megnet.Text.Trim();
+                _magnet = tb_magnet.Text.Trim();
                 _class = tb_class.Text.Trim();
                 _firmware = tb_firmware.Text.Trim();
                 _FDR = tb_FDR.Text.Trim();

@@ -73,7 +73,7 @@ namespace DraroFen {
                     string motor = frmCardInfo._motor;
                     string timing = frmCardInfo._timing;
                     string trackAir = frmCardInfo._trackAir;
-                    string megnet = frmCardInfo._megnet;
+                    string magnet = frmCardInfo._magnet;
                     string _class = frmCardInfo._class;
                     string firmware = frmCardInfo._firmware;
                     string FDR = frmCardInfo._FDR;
@@ -146,7 +146,7 @@ namespace DraroFen {
                     graphics.DrawLine(Pens.Black, imgWidth / 2 - 85, lineY + lineHeight, imgWidth / 2 - 25, lineY + lineHeight);
 
                     graphics.DrawString("Megnet spec/part number:", infoFont, Brushes.Black, imgWidth / 2 + cardMarginLeft - 20, lineY);
-                    graphics.DrawString(megnet, infoFont, Brushes.Black, imgWidth / 2 + cardMarginLeft + 128 + 5, lineY);
+                    graphics.DrawString(magnet, infoFont, Brushes.Black, imgWidth / 2 + cardMarginLeft + 128 + 5, lineY);
                     graphics.DrawLine(Pens.Black, imgWidth / 2 + cardMarginLeft + 128, lineY + lineHeight, imgWidth - 35, lineY + lineHeight);
                     line++;
 

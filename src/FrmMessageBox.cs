@@ -8,17 +8,17 @@ namespace TALRORELLink
     {
         private string lang = "Français", message = "";
         //自动关闭的时间（秒，调用方传 5 给“保存成功”之类的提示；0 = 不自动关闭）
-        private int minutes = 0;
+        private int seconds = 0;
         private System.ComponentModel.IContainer components = null;
         private Label lb_message;
         private Button btn_ok;
         private System.Windows.Forms.Timer timer1;
 
-        public FrmMessageBox(string _lang, string _message, int _minutes)
+        public FrmMessageBox(string _lang, string _message, int _seconds)
         {
             lang = _lang;
             message = _message;
-            minutes = _minutes;
+            seconds = _seconds;
             InitializeComponent();
         }
 
@@ -102,9 +102,9 @@ namespace TALRORELLink
                     Text = "Information";
                     btn_ok.Text = "OK";
                 }
-                if (minutes > 0)
+                if (seconds > 0)
                 {
-                    timer1.Interval = minutes * 1000;
+                    timer1.Interval = seconds * 1000;
                     timer1.Start();
                 }
             }
