@@ -11,12 +11,12 @@ namespace DraroFen
 
     class ConSQLite
     {
-        private SQLiteConnection con = new SQLiteConnection(SQLiteD);
-        private static string SQLiteD = "Data Source =" + System.IO.Path.Combine(Application.StartupPath, "AppData", "config.db") + ";Pooling=true;FailIfMissing=false;";
+        private SQLiteConnection con = new SQLiteConnection(connectionString);
+        private static string connectionString = "Data Source =" + System.IO.Path.Combine(Application.StartupPath, "AppData", "config.db") + ";Pooling=true;FailIfMissing=false;";
         public static string proType = "自研";
         public static DataTable oneTable(string sql)
         {
-            using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
+            using (SQLiteConnection con = new SQLiteConnection(connectionString))
             {
                 using (SQLiteDataAdapter ada = new SQLiteDataAdapter(sql, con))
                 {
@@ -31,7 +31,7 @@ namespace DraroFen
         }
         public static bool exeBoolean(string sql)
         {
-            using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
+            using (SQLiteConnection con = new SQLiteConnection(connectionString))
             {
                 using (SQLiteCommand cmd = new SQLiteCommand(sql, con))
                 {
@@ -72,10 +72,9 @@ namespace DraroFen
         /// <param name="sheetN">Sheet名称</param>
         public static void ExportToExcel(string sql, string sheetN, string language)
         {
-            string mssql = sql;
-            using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
+            using (SQLiteConnection con = new SQLiteConnection(connectionString))
             {
-                using (SQLiteDataAdapter ada = new SQLiteDataAdapter(mssql, con))
+                using (SQLiteDataAdapter ada = new SQLiteDataAdapter(sql, con))
                 {
                     using (DataTable dt = new DataTable())
                     {
@@ -214,18 +213,18 @@ namespace DraroFen
                     tbExcel.Columns[18].ColumnName = "UP_T";
 
                     //检查设备型号数量
-                    HashSet<(string xinghao, string shebei)> hashSList = new HashSet<(string, string)>();
+                    HashSet<(string xinghao, string shebei)> models = new HashSet<(string, string)>();
                     foreach (DataRow row in tbExcel.Rows)
                     {
                         string xinghao_g = row["xinghao"] as string ?? "";
                         string shebei_g = row["shebei"] as string ?? "";
                         if (xinghao_g != "")
                         {
-                            hashSList.Add((xinghao_g, shebei_g));
+                            models.Add((xinghao_g, shebei_g));
                         }
                     }
 
-                    var list = hashSList.ToArray();
+                    var list = models.ToArray();
                     if (list.Length > 1)
                     {
                         if (language.Contains("中文"))
@@ -252,8 +251,8 @@ namespace DraroFen
                     DataTable dtC = query.CopyToDataTable();
 
                     #region 导入
-                    int z = 0;
-                    using (SQLiteConnection con = new SQLiteConnection(SQLiteD))
+                    int inserted = 0;
+                    using (SQLiteConnection con = new SQLiteConnection(connectionString))
                     {
                         con.Open();
                         //删除和插入在同一事务中，有一条失败就全部回滚
@@ -285,20 +284,20 @@ namespace DraroFen
                                 new SQLiteParameter("@V_L", dtC.Rows[i]["V_L"].ToString().Trim()),
                                 new SQLiteParameter("@UP_T", dtC.Rows[i]["UP_T"].ToString().Trim() != "" ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : "")))
                             {
-                                z = z + 1;
+                                inserted = inserted + 1;
                             }
                         }
-                        if (deleted && z == dtC.Rows.Count)
+                        if (deleted && inserted == dtC.Rows.Count)
                         {
                             tran.Commit();
                         }
                         else
                         {
                             tran.Rollback();
-                            z = 0;
+                            inserted = 0;
                         }
                     }
-                    if (z > 0)
+                    if (inserted > 0)
                     {
                         if (language.Contains("中文"))
                         {
