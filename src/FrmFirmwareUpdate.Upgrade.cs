@@ -78,21 +78,20 @@ namespace DraroFen
                 data[4] = CalculateChecksum(data);
                 HidReport report = new HidReport(data.Length, new HidDeviceData(data, HidDeviceData.ReadStatus.Success));
                 //发送数据
-                bool flag = _hidDevice.WriteReport(report);
+                _hidDevice.WriteReport(report);
                 //接收数据
-                HidReport REPORT1 = _hidDevice.ReadReport(10000);
-                if (REPORT1.Data.Length == 0)
+                HidReport reply = _hidDevice.ReadReport(10000);
+                if (reply.Data.Length == 0)
                 {
                     return;
                 }
                 else
                 {
-                    byte[] RData = REPORT1.Data;
-                    if (RData[2] != 0x55) return;
+                    if (reply.Data[2] != 0x55) return;
                 }
-                if (string.IsNullOrEmpty(DownFileURL)) return;
+                if (string.IsNullOrEmpty(DownFilePath)) return;
                 //当前可执行文件程序
-                byte[] bytes = ReadBinFile(DownFileURL);
+                byte[] bytes = ReadBinFile(DownFilePath);
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 foreach (string param in Directory.GetFiles(dir, "*.bin"))
                 {
@@ -103,22 +102,22 @@ namespace DraroFen
                     catch (Exception) { }
                 }
                 //发给USB升级模式的数据
-                double packetNum2 = (double)(Math.Ceiling(Convert.ToDouble(bytes.Length, System.Globalization.CultureInfo.InvariantCulture) / 60d));
+                double packetCount = Math.Ceiling(bytes.Length / 60d);
                 byte[] content = new byte[11];
                 content[0] = 1;
                 content[1] = 11;
                 content[2] = sb_s == "PROBOX" || sb_s == "Pro Link" || sb_s == "编程盒" ? (byte)0x10 : (byte)0x11;
                 content[3] = 1;
 
-                byte[] total = BitConverter.GetBytes(Convert.ToInt16(packetNum2));
+                byte[] total = BitConverter.GetBytes(Convert.ToInt16(packetCount));
                 Array.Copy(total, 0, content, 4, total.Length);
-                byte[] lent = BitConverter.GetBytes(Convert.ToInt32(bytes.Length));
-                Array.Copy(lent, 0, content, 6, lent.Length);
+                byte[] length = BitConverter.GetBytes(bytes.Length);
+                Array.Copy(length, 0, content, 6, length.Length);
 
                 content[10] = CalculateChecksum(content);
                 //发送指令
-                HidReport sendReq2 = new HidReport(content.Length, new HidDeviceData(content, HidDeviceData.ReadStatus.Success));
-                bool flag2 = _hidDevice.WriteReport(sendReq2);
+                HidReport headerReport = new HidReport(content.Length, new HidDeviceData(content, HidDeviceData.ReadStatus.Success));
+                _hidDevice.WriteReport(headerReport);
 
                 //获取返回数据
                 HidReport reportRet = _hidDevice.ReadReport(10000);
@@ -135,12 +134,12 @@ namespace DraroFen
                 if (msgRet[0] != 0x01) return;
 
                 //开始传输数据
-                int Packet_Lent = 60;
-                List<byte[]> Packets = SplitArray(bytes, Packet_Lent);
+                int packetLength = 60;
+                List<byte[]> packets = SplitArray(bytes, packetLength);
 
                 var worker = (System.ComponentModel.BackgroundWorker)sender;
                 bool otherErr = false;//异常事件
-                for (int index = 0; index < Packets.Count; index++)
+                for (int index = 0; index < packets.Count; index++)
                 {
                     //发送数据
                     if (!_hidDevice.IsConnected)
@@ -149,21 +148,21 @@ namespace DraroFen
                         break;
                     }
                     if (IsClose) break;
-                    byte[] sendReq1 = new byte[Packets[index].Length + 4];
-                    sendReq1[0] = 1;
-                    sendReq1[1] = 3;
+                    byte[] frame = new byte[packets[index].Length + 4];
+                    frame[0] = 1;
+                    frame[1] = 3;
                     //2个字节表示当前包序号
-                    byte[] sSeq = BitConverter.GetBytes(Convert.ToInt16(index + 1));
-                    Array.Copy(sSeq, 0, sendReq1, 2, sSeq.Length);
-                    Array.Copy(Packets[index], 0, sendReq1, 4, Packets[index].Length);
-                    bool flag1 = _hidDevice.Write(sendReq1);
-                    if (!flag1)
+                    byte[] seq = BitConverter.GetBytes(Convert.ToInt16(index + 1));
+                    Array.Copy(seq, 0, frame, 2, seq.Length);
+                    Array.Copy(packets[index], 0, frame, 4, packets[index].Length);
+                    bool written = _hidDevice.Write(frame);
+                    if (!written)
                     {
                         otherErr = true;
                         break;
                     }
                     //返回发送状态
-                    int percentage = ((index + 1) * 100 / Packets.Count);
+                    int percentage = ((index + 1) * 100 / packets.Count);
 
                     //获取取消操作标记
                     if (worker.CancellationPending)
@@ -296,13 +295,13 @@ namespace DraroFen
                         while (DateTime.Now < waitEnd)
                         {
                             var rept = _hidDevice1.ReadReport(10000);
-                            var dt = rept.Data;
-                            if (dt.Length > 2 && dt[2] == 0x11)
+                            var replyData = rept.Data;
+                            if (replyData.Length > 2 && replyData[2] == 0x11)
                             {
                                 isUpload = true;
                                 break;
                             }
-                            else if (dt.Length <= 2 || dt[2] == 0x00)
+                            else if (replyData.Length <= 2 || replyData[2] == 0x00)
                             {
                                 isUpload = false;
                                 break;

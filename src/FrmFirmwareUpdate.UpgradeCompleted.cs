@@ -19,19 +19,17 @@ namespace DraroFen
         {
             try
             {
-                string str = System.Configuration.ConfigurationManager.AppSettings["FirmwareServer"] + "/app/v1/device/firmware/getDevice/history?model=" + xinghao;
-                dynamic mMap = new { };
-                string input = "";
-                Dictionary<string, string> requstHeader = new Dictionary<string, string>
+                string url = System.Configuration.ConfigurationManager.AppSettings["FirmwareServer"] + "/app/v1/device/firmware/getDevice/history?model=" + xinghao;
+                dynamic param = new { };
+                string versions = "";
+                Dictionary<string, string> requestHeaders = new Dictionary<string, string>
                 {
                     {
                         "Auth-Token",
                         "YOUR-AUTH-TOKEN"
                     }
                 };
-                string json = await System.Threading.Tasks.Task.Run(() => GetResult(str, Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mMap)), "Get", requstHeader));
-                object obj3 = null;
-                obj3 = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
+                string json = await System.Threading.Tasks.Task.Run(() => GetResult(url, Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(param)), "Get", requestHeaders));
                 dynamic serverJson = ParseJson(json);
                 List<DownFile> list = new List<DownFile>();
                 if (serverJson != null && serverJson.code == "200")
@@ -40,30 +38,29 @@ namespace DraroFen
                     foreach (dynamic item in serverJson.result)
                     {
                         DownFile file = new DownFile();
-                        string _value = "";
+                        string version = "";
                         int i = 0;
                         while (i < item.versionCode.ToString().Length)
                         {
-                            _value += "." + item.versionCode.ToString().Substring(i, 1);
+                            version += "." + item.versionCode.ToString().Substring(i, 1);
                             i++;
                         }
-                        _value = ("V" + _value).Replace("V.", "V");
-                        file.FileName = item.versionNote + _value;
+                        version = ("V" + version).Replace("V.", "V");
+                        file.FileName = item.versionNote + version;
                         file.DownFileURL = item.upgradeUrl;
                         file.Version = item.versionCode;
                         file.CreateDate = item.createTime;
                         list.Add(file);
-                        input += ";" + item.versionNote + " " + _value;
+                        versions += ";" + item.versionNote + " " + version;
                     }
                 }
-                List<DownFile> list2 = list.Where(f => f.Version == RJBanBen.Replace("V", "").Replace(".", "")).ToList();
-                string s = "";
-                foreach (DownFile file2 in list2)
+                List<DownFile> current = list.Where(f => f.Version == RJBanBen.Replace("V", "").Replace(".", "")).ToList();
+                string createDate = "";
+                foreach (DownFile file in current)
                 {
-                    s = Convert.ToDateTime(file2.CreateDate).ToString("yyyy-MM-dd");
+                    createDate = Convert.ToDateTime(file.CreateDate).ToString("yyyy-MM-dd");
                 }
-                string str4 = sbtn_cmb_v1.Text;
-                saveVersionInfo(str4, input, ValueTuple.Create<string, string>("", ""), ((sb_s == "PROBOX") || (sb_s == "Pro Link")) ? ValueTuple.Create<string, string, string>("Pro Link", "Pro Link", "编程盒") : ValueTuple.Create<string, string, string>("ESC", "ESC", "车类电调"), ValueTuple.Create<string, bool>(YJBanBen, false), RJBanBen, s);
+                saveVersionInfo(sbtn_cmb_v1.Text, versions, ValueTuple.Create<string, string>("", ""), ((sb_s == "PROBOX") || (sb_s == "Pro Link")) ? ValueTuple.Create<string, string, string>("Pro Link", "Pro Link", "编程盒") : ValueTuple.Create<string, string, string>("ESC", "ESC", "车类电调"), ValueTuple.Create<string, bool>(YJBanBen, false), RJBanBen, createDate);
                 showParameter();
                 p_group.Focus();
                 sbtn_cmb_v1.Enabled = true;

@@ -25,66 +25,58 @@ namespace DraroFen
                 { 
                 model = xinghao,
                 };
-                string cccc = "";
+                string versions = "";
                 //定义请求的Headers
                 var heads = new Dictionary<string, string>();
                 heads["Auth-Token"] = "YOUR-AUTH-TOKEN";
                 string result = GetResult(url, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(param)), "Get", heads);
 
-                object obj = null;
+                var serverJson = ParseJson(result);
 
-                obj = JsonConvert.DeserializeObject(result);
-
-                var liucheng = ParseJson(result);
-
-                if (liucheng != null && liucheng.code == "200")
+                if (serverJson != null && serverJson.code == "200")
                 {
                     downfiles.Clear();
 
-                    foreach (var time in liucheng.result)
+                    foreach (var item in serverJson.result)
                     {
-                        DownFile d = new DownFile();
+                        DownFile file = new DownFile();
                         string version = "";
-                        for (var i = 0; time.versionCode.ToString().Length > i; i++)
+                        for (var i = 0; item.versionCode.ToString().Length > i; i++)
                         {
-                            version = version + "." + time.versionCode.ToString().Substring(i, 1);
+                            version = version + "." + item.versionCode.ToString().Substring(i, 1);
                         }
                         version = ("V" + version).Replace("V.", "V");
-                        d.FileName = time.versionNote + version;
-                        d.DownFileURL = time.upgradeUrl;
-                        d.Version = time.versionCode;
-                        d.CreateDate = time.createTime;
-                        downfiles.Add(d);
-                        cccc += ";" + time.versionNote + " " + version;
+                        file.FileName = item.versionNote + version;
+                        file.DownFileURL = item.upgradeUrl;
+                        file.Version = item.versionCode;
+                        file.CreateDate = item.createTime;
+                        downfiles.Add(file);
+                        versions += ";" + item.versionNote + " " + version;
                     }
 
                 }
 
-                string DDD = RJBanBen.Replace("V", "").Replace(".", "");
+                List<DownFile> current = downfiles.Where(f => f.Version == RJBanBen.Replace("V", "").Replace(".", "")).ToList();
 
-                List<DownFile> dates = new List<DownFile>();
-
-                dates = downfiles.Where(f => f.Version == RJBanBen.Replace("V", "").Replace(".", "")).ToList();
-
-                string createdata = "";
-                foreach (DownFile h in dates)
+                string createDate = "";
+                foreach (DownFile file in current)
                 {
-                    createdata = Convert.ToDateTime(h.CreateDate).ToString("yyyy-MM-dd");
+                    createDate = Convert.ToDateTime(file.CreateDate).ToString("yyyy-MM-dd");
                 }
 
 
-                var jishu = cccc.TrimStart(';').Split(';')[0];
-                var aa = ("", "");
-                var bb = (sb_s == "PROBOX") || (sb_s == "Pro Link") ? ("Pro Link", "Pro Link", "编程盒") : ("ESC", "ESC", "车类电调");
-                var cc = (YJBanBen, false);
-                var dd = RJBanBen;
-                var ee = createdata;
+                var selected = versions.TrimStart(';').Split(';')[0];
+                var status = ("", "");
+                var deviceType = (sb_s == "PROBOX") || (sb_s == "Pro Link") ? ("Pro Link", "Pro Link", "编程盒") : ("ESC", "ESC", "车类电调");
+                var boardVersion = (YJBanBen, false);
+                var firmwareVersion = RJBanBen;
+                var databaseVersion = createDate;
                 this.Invoke(new EventHandler((a, c) =>
                 {
-                    saveVersionInfo(jishu, cccc, aa, bb, cc, dd, ee);
+                    saveVersionInfo(selected, versions, status, deviceType, boardVersion, firmwareVersion, databaseVersion);
 
                     showParameter();
-                    CustomControl2(aa, bb, cc, dd, ee);
+                    ShowVersionInfo(status, deviceType, boardVersion, firmwareVersion, databaseVersion);
                     p_group.Focus();
                 }));
 

@@ -21,7 +21,7 @@ namespace DraroFen
         private DataTable dt_Parameter = new DataTable();
         private ushort uPID = 0x128A, uVID = 0x28E9;
         private List<DownFile> downfiles = new List<DownFile>();
-        private string DownFileURL = ""; //下载地址  
+        private string DownFilePath = ""; //下载的固件文件  
         private bool IsClose = false;
         // 设置文件路径
         private readonly string _downloadDirectory = Application.StartupPath;
@@ -77,7 +77,6 @@ namespace DraroFen
             InitializeComponent();
             p_group2.Visible = false;
             p_info.Visible = false;
-            p_group.Width = p_group.Width;
         }
 
         private static string SqlText(string value)
@@ -106,7 +105,7 @@ namespace DraroFen
                 var databaseVersion = versionCode; //数据库版本viersonCode
                 saveVersionInfo(downloadUrl, versionCode, Htype, Ctype, boardVersion, firmwareVersion, databaseVersion);
                 showParameter();
-                CustomControl2(Htype, Ctype, boardVersion, firmwareVersion, databaseVersion);
+                ShowVersionInfo(Htype, Ctype, boardVersion, firmwareVersion, databaseVersion);
                 p_group.Focus();
                 p_group2.Visible = true;
                 p_info.Visible = true;
@@ -118,24 +117,24 @@ namespace DraroFen
             }
         }
         
-        public void saveVersionInfo(string v, string v1, ValueTuple<string, string> v2, ValueTuple<string, string, string> v3, ValueTuple<string, bool> v4, string v5, string v6)
+        public void saveVersionInfo(string selected, string versions, ValueTuple<string, string> status, ValueTuple<string, string, string> deviceType, ValueTuple<string, bool> boardVersion, string firmwareVersion, string databaseVersion)
         {
             try
             {
                 //将数据先写入数据库中【先删除再添加】，
                 string section = "Mise à jour firmware";
-                string section_c = "Firmware Update";
-                string section_e = "固件升级";
-                var configurations = new List<(string shebei, string xinghao, string section, string section_c, string section_e, string H, string H_e, (string sel, string val, string val_e, string val_o, string val_i))>
+                string section_e = "Firmware Update";
+                string section_c = "固件升级";
+                var configurations = new List<(string shebei, string xinghao, string section, string section_e, string section_c, string H, string H_e, (string H_c, string val, string val_e, string val_i, string val_r))>
                 {
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "Version disponible", "Available versions", ("可用版本", v1, v1, v1.Length>0?v1.Substring(v1.Length-6, 6):v1, v)),//可用版本
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "État de la mise à jour", "Status information", ("状态信息", v2.Item1, v2.Item2, v, "")),//状态信息
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "Type d'appareil", "Device Type", ("设备类型", v3.Item3, v3.Item2, v, "")),//设备类型
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "Version matérielle", "Hardware version", ("硬件版本", v4.Item2?String.Join(".", v4.Item1.ToCharArray()):v4.Item1, v4.Item2?String.Join(".", v4.Item1.ToCharArray()):v4.Item1, v, "")),//硬件版本
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "Version du firmware", "Firmware version", ("固件版本", v5, v5, v, "")),//软件版本
-                    (shebei.Item2, shebei.Item5, section, section_c, section_e, "Version de la base de données", "Database version", ("数据库版本", v6, v6, v, ""))//数据库版本
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "Version disponible", "Available versions", ("可用版本", versions, versions, versions.Length>0?versions.Substring(versions.Length-6, 6):versions, selected)),//可用版本
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "État de la mise à jour", "Status information", ("状态信息", status.Item1, status.Item2, selected, "")),//状态信息
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "Type d'appareil", "Device Type", ("设备类型", deviceType.Item3, deviceType.Item2, selected, "")),//设备类型
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "Version matérielle", "Hardware version", ("硬件版本", boardVersion.Item2?String.Join(".", boardVersion.Item1.ToCharArray()):boardVersion.Item1, boardVersion.Item2?String.Join(".", boardVersion.Item1.ToCharArray()):boardVersion.Item1, selected, "")),//硬件版本
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "Version du firmware", "Firmware version", ("固件版本", firmwareVersion, firmwareVersion, selected, "")),//软件版本
+                    (shebei.Item2, shebei.Item5, section, section_e, section_c, "Version de la base de données", "Database version", ("数据库版本", databaseVersion, databaseVersion, selected, ""))//数据库版本
                 };
-                var sql = "DELETE FROM sysConfig where shebei='"+ SqlText(shebei.Item2) + "' and xinghao='" + SqlText(shebei.Item5) + "' and (section_e='" + section_c + "' or section='" + SqlText(this.section) + "');";
+                var sql = "DELETE FROM sysConfig where shebei='"+ SqlText(shebei.Item2) + "' and xinghao='" + SqlText(shebei.Item5) + "' and (section_e='" + section_e + "' or section='" + SqlText(this.section) + "');";
                 ConSQLite.exeBoolean(sql);
                 DataTable getDataSql = ConSQLite.oneTable("SELECT type  FROM sysConfig where shebei='" + SqlText(shebei.Item2) + "' and xinghao='" + SqlText(shebei.Item5) + "' LIMIT 1");
                 string type = "";
@@ -157,8 +156,8 @@ namespace DraroFen
                     {
                         sql = "insert into sysConfig(shebei,type,xinghao,section,section_e,section_c,items,items_e,items_c,[values],values_e,values_i,inType,stepping,editTime,V_R,UP_T,V_T)values('" + SqlText(first.shebei) +
                                 "','" + SqlText(type) +
-                                "','" + SqlText(first.xinghao) + "','" + first.section + "','" + first.section_c + "','" + first.section_e + "','" + first.H + "','" + first.H_e +
-                                "','" + first.Item8.sel + "','" + SqlText(sets[i]) + "','" + SqlText(sets[i]) + "','" + SqlText(first.Item8.val_o) + "','下拉框','1','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(first.Item8.val_i) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','0')";
+                                "','" + SqlText(first.xinghao) + "','" + first.section + "','" + first.section_e + "','" + first.section_c + "','" + first.H + "','" + first.H_e +
+                                "','" + first.Item8.H_c + "','" + SqlText(sets[i]) + "','" + SqlText(sets[i]) + "','" + SqlText(first.Item8.val_i) + "','下拉框','1','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(first.Item8.val_r) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','0')";
                         ConSQLite.exeBoolean(sql);
                     }
                 }
@@ -200,7 +199,7 @@ namespace DraroFen
                             }
                             cbxItems.Add((newv.Item1, newv.Item2, newv.Item3, newv.Item4, newv.Item5));
                         }
-                        CustomControl1(cbxItems, version, 1);
+                        ShowAvailableVersions(cbxItems, version, 1);
                     }
                 }
                 else
@@ -226,11 +225,10 @@ namespace DraroFen
             }
         }
 
-        private void CustomControl1(List<(string v1, string v2, string v3, string v4, string v5)> _cmb_items, string sel_version, int code)
+        private void ShowAvailableVersions(List<(string v1, string v2, string v3, string v4, string v5)> cmb_items, string sel_version, int code)
         {//配置页初始查询后，设置选中版本的值 
             try
             {
-                var cmb_items = _cmb_items;
                 if (language.Contains("中文"))
                 {
                     lb_parm_title1.Text = cmb_items[0].v1;
@@ -294,15 +292,15 @@ namespace DraroFen
             }
         }
 
-        private void CustomControl2(ValueTuple<string, string> v2, ValueTuple<string, string, string> v3, ValueTuple<string, bool> v4, string v5, string v6)
+        private void ShowVersionInfo(ValueTuple<string, string> status, ValueTuple<string, string, string> deviceType, ValueTuple<string, bool> boardVersion, string firmwareVersion, string databaseVersion)
         {//控件加载的时候自动更新相应控件显示
             try
             {
-                lb_info.Text = (language.Contains("中文") ? v2.Item1 : v2.Item2);
-                sbtn_cmb_v3.Text = (language.Contains("中文") ? v3.Item3 : v3.Item2);
-                sbtn_cmb_v4.Text = (v4.Item2 ? String.Join(".", v4.Item1.ToCharArray()) : v4.Item1);
-                sbtn_cmb_v5.Text = v5;
-                sbtn_cmb_v6.Text = v6;
+                lb_info.Text = (language.Contains("中文") ? status.Item1 : status.Item2);
+                sbtn_cmb_v3.Text = (language.Contains("中文") ? deviceType.Item3 : deviceType.Item2);
+                sbtn_cmb_v4.Text = (boardVersion.Item2 ? String.Join(".", boardVersion.Item1.ToCharArray()) : boardVersion.Item1);
+                sbtn_cmb_v5.Text = firmwareVersion;
+                sbtn_cmb_v6.Text = databaseVersion;
                 if (language.Contains("中文"))
                 {
                     lb_parm_title1.Text = "可用版本";
@@ -379,9 +377,9 @@ namespace DraroFen
                     frmsel.StartPosition = FormStartPosition.Manual;
                     frmsel.Location = _point;
                     frmsel.ShowDialog(this);
-                    var enSend = frmsel.sel_value;
-                    data.Text = enSend.Item4;//显示值
-                    version = enSend.Item2;//sel值 ini配置文件中已有版本
+                    var selected = frmsel.sel_value;
+                    data.Text = selected.Item4;//显示值
+                    version = selected.Item2;//sel值 ini配置文件中已有版本
                 }
             }
             catch (Exception ex)
@@ -567,7 +565,7 @@ namespace DraroFen
                 }
 
                 //获取文件字符
-                DownFileURL = await DownloadBinFileAsync(fileUrl.Replace("\r\n", ""));
+                DownFilePath = await DownloadBinFileAsync(fileUrl.Replace("\r\n", ""));
                 backgroundWorker_do.RunWorkerAsync(condition);
             }
             catch (Exception ex)
