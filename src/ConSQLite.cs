@@ -388,9 +388,9 @@ namespace DraroFen
         {
             v = v.Replace("V", "").Replace(".", "");
             string v2 = "";
-            for (int i = 0; i < v.ToString().Length; i++)
+            for (int i = 0; i < v.Length; i++)
             {
-                v2 = v2 + "." + v.ToString().Substring(i, 1);
+                v2 = v2 + "." + v.Substring(i, 1);
             }
             v2 = ("V" + v2).Replace("V.", "V");
             return v2;

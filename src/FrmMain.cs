@@ -581,7 +581,7 @@ namespace DraroFen
                     }
                     device.OpenDevice();
 
-                    byte[] data = new byte[] { 0x1, 0x5, (byte)0x33, 0x00, 0x00 };
+                    byte[] data = new byte[] { 0x1, 0x5, 0x33, 0x00, 0x00 };
                     bool flag = false;
                     if (ModelNo == 1)
                     {
